@@ -50,6 +50,10 @@ namespace Zalvofen
                 dataTableNew.Columns.Add("total_amount", typeof(decimal));
             }
             dataTableNew.Columns.Add("payment_date", typeof(DateTime));
+            if (!isMultiple)
+            {
+                dataTableNew.Columns["invoice_date"].SetOrdinal(5);
+            }
             foreach (DataRow dataRow in myDataTable.Rows)
             {
                 DataRow myRow = dataTableNew.NewRow();

@@ -68,7 +68,7 @@ namespace Zalvofen
             0 as cost_amount_paid
             from tblinvoice_payment
 
-            union
+            union all
 
             select
             strftime('%Y' , cost_payment_date) as cost_payment_year,

@@ -3,16 +3,22 @@ using System.IO;
 using System.Linq;
 using System.Data;
 using System.Data.SQLite;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel.MigraDoc.DocumentObjectModel.Shapes;
+using MigraDocCore.Rendering;
 using System.Diagnostics;
 
 namespace Zalvofen
 {
 	class PDF
 	{
+		static PDF()
+		{
+			ImageSource.ImageSourceImpl = new PdfSharpCore.Utils.ImageSharpImageSource<SixLabors.ImageSharp.PixelFormats.Rgba32>();
+		}
+
 		private static DataTable GetInvoiceProperties(int myId, bool actual, int stateId)
 		{
 			DataTable dt = new DataTable();
@@ -107,7 +113,7 @@ namespace Zalvofen
 				dr["description"] = "Toerfiets model 'Mont Blanc'";
 				dr["vat_percentage"] = "2100";
                 dr["amount"] = "87550";
-				if (unitsId != 1) { dr["number"] = "1"; dr["total_amount"] = "87550"; }
+				if (unitsId != 1) { dr["number"] = "100"; dr["total_amount"] = "87550"; }
 				dt.Rows.Add(dr);
 			}
 
@@ -275,7 +281,7 @@ namespace Zalvofen
 			style.ParagraphFormat.TabStops.AddTabStop(Unit.FromMillimeter(dCentreWidth), TabAlignment.Right);
 
 			style = document.Styles.AddStyle("Red", "Normal");
-			style.Font.Color = MigraDoc.DocumentObjectModel.Colors.Tomato;
+			style.Font.Color = MigraDocCore.DocumentObjectModel.Colors.Tomato;
 			style.Font.Size = 20;
 
 			//Create section with address and logo frame
@@ -298,13 +304,13 @@ namespace Zalvofen
 				myFrame.Height = Unit.FromMillimeter(Globals.pageHeight - dAddressMarginTop - dFooterMargin);
 				myFrame.LineFormat.Width = "1pt";
 				myFrame.LineFormat.DashStyle = DashStyle.Dash;
-				myFrame.LineFormat.Color = MigraDoc.DocumentObjectModel.Colors.Silver;
+				myFrame.LineFormat.Color = MigraDocCore.DocumentObjectModel.Colors.Silver;
 			}
 
 			//Add image if exist
 			if (File.Exists(sLogoImage))
 			{
-				Image image = MySection.AddImage(sLogoImage);
+				Image image = MySection.AddImage(ImageSource.FromFile(sLogoImage));
 				image.Height = Unit.FromMillimeter(dLogoHeight);
 				image.LockAspectRatio = true;
 				image.RelativeVertical = RelativeVertical.Page;
@@ -381,7 +387,7 @@ namespace Zalvofen
 				Paragraph.AddLineBreak();
 				Paragraph.AddText("Factuurdatum: " + Conversions.ToUserDate(dtProperties.Rows[0][1].ToString()));
 				Paragraph.AddLineBreak();
-				Paragraph.AddText("Te betalen: € " + Conversions.LongToStringDecimal(Convert.ToInt64(dtProperties.Rows[0][23]), 2));
+				Paragraph.AddText("Te betalen: € " + Conversions.LongToStringDecimal(Convert.ToInt64(dtProperties.Rows[0][25]), 2));
 				Paragraph.AddLineBreak();
 				Paragraph.AddLineBreak();
 				switch (invoiceType)
@@ -444,7 +450,7 @@ namespace Zalvofen
 				//Add logo to attachement
 				if (File.Exists(sLogoImage))
 				{
-					Image image = MySection.AddImage(sLogoImage);
+					Image image = MySection.AddImage(ImageSource.FromFile(sLogoImage));
 					image.Height = Unit.FromMillimeter(dLogoHeight);
 					image.LockAspectRatio = true;
 					image.RelativeVertical = RelativeVertical.Page;
@@ -488,7 +494,7 @@ namespace Zalvofen
 			Paragraph paragraph = MySection.AddParagraph();
 			if (actual == false)
 			{
-				paragraph.Format.Borders.Top = new Border { Width = "1pt", Color = MigraDoc.DocumentObjectModel.Colors.Silver, Style = BorderStyle.Dot };
+				paragraph.Format.Borders.Top = new Border { Width = "1pt", Color = MigraDocCore.DocumentObjectModel.Colors.Silver, Style = BorderStyle.Dot };
 			}
 
 			paragraph.Format.SpaceBefore = Unit.FromMillimeter(dDistanceToText);
@@ -554,7 +560,7 @@ namespace Zalvofen
 				heading.Borders.Top.Width = 0.5;
 				heading.Borders.Bottom.Width = 0.5;
 			}
-			else { heading.Shading.Color = MigraDoc.DocumentObjectModel.Colors.Silver; }
+			else { heading.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.Silver; }
 
 
 			DataTable dtItems = GetInvoiceItems(myId, actual, iUnitsId);
@@ -592,7 +598,7 @@ namespace Zalvofen
 			foreach (DataRow dr in dtItems.Rows)
 			{
 				Row row = table.AddRow();
-				if (iAltColor % 2 != 0 && iLayoutId != 1) { row.Shading.Color = MigraDoc.DocumentObjectModel.Colors.GhostWhite; }
+				if (iAltColor % 2 != 0 && iLayoutId != 1) { row.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.GhostWhite; }
 				iAltColor++;
 				if (dr[1].ToString() == "1-1-0001 00:00:00")
 				{ 
@@ -675,7 +681,7 @@ namespace Zalvofen
 				if (iLayoutId == 1)
 				{
 					bottomrow3.Cells[2].Borders.Top.Width = 1;
-					bottomrow3.Cells[2].Borders.Top.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+					bottomrow3.Cells[2].Borders.Top.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
 				}
 				bottomrow3 = table3.AddRow();
 				if (iLayoutId != 1)
@@ -790,7 +796,7 @@ namespace Zalvofen
 					}
 					else
 					{
-						head.Shading.Color = MigraDoc.DocumentObjectModel.Colors.Silver;
+						head.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.Silver;
 					}
 					for (int i = 0; i < dtVATAmounts.Columns.Count - 1; i++)
 					{
@@ -813,7 +819,7 @@ namespace Zalvofen
 			{ 
 				Paragraph footer = MySection.Footers.Primary.AddParagraph();
 				footer.Format.Font.Size = 7;
-				footer.Format.Borders.Top = new Border { Width = "1pt", Color = MigraDoc.DocumentObjectModel.Colors.DarkGray };
+				footer.Format.Borders.Top = new Border { Width = "1pt", Color = MigraDocCore.DocumentObjectModel.Colors.DarkGray };
 				footer.AddText(dtProperties.Rows[0][21].ToString());
 				footer.AddLineBreak();
 				footer.AddText(dtProperties.Rows[0][22].ToString());

@@ -213,11 +213,19 @@ namespace Zalvofen
                                                     "FROM sqlite_master WHERE type = 'table' " +
                                                     "AND name = 'tbladministration';",
                                                     connection);
-                    string tableCount = command.ExecuteScalar().ToString();
-                    databaseOk &= tableCount == "1";
+                    try
+                    {
+                        string tableCount = command.ExecuteScalar().ToString();
+                        databaseOk &= tableCount == "1";
 
-                    command.CommandText = "PRAGMA quick_check;";
-                    databaseOk &= command.ExecuteScalar().ToString() == "ok";
+                        command.CommandText = "PRAGMA quick_check;";
+                        databaseOk &= command.ExecuteScalar().ToString() == "ok";
+                    }
+                    catch (SQLiteException)
+                    {
+                        // not an SQLite file, so not an administration
+                        databaseOk = false;
+                    }
                 }
             }
             return databaseOk;

@@ -439,15 +439,15 @@ namespace Zalvofen
 
                 // Klant
                 //
-                CmbInvoiceCustomer.SelectedValue = Convert.ToInt16(myRecordSet.Rows[0][2]);
+                CmbInvoiceCustomer.SelectedValue = Convert.ToInt64(myRecordSet.Rows[0][2]);
 
                 // Status
                 //
-                CmbInvoiceState.SelectedValue = Convert.ToInt16(myRecordSet.Rows[0][3]);
+                CmbInvoiceState.SelectedValue = Convert.ToInt64(myRecordSet.Rows[0][3]);
 
                 // Template
                 //
-                CmbInvoiceTemplate.SelectedValue = Convert.ToInt16(myRecordSet.Rows[0][4]);
+                CmbInvoiceTemplate.SelectedValue = Convert.ToInt64(myRecordSet.Rows[0][4]);
 
                 // Klant gegevens
                 //
