@@ -34,6 +34,11 @@ namespace Zalvofen.Tests
             string file = Path.GetTempPath() + number + ".pdf";
             File.Delete(file);
             try { generate(); } catch (Win32Exception) { }
+            return Text(file);
+        }
+
+        public static string Text(string file)
+        {
             Assert.True(File.Exists(file));
             var p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + file + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
             string text = p.StandardOutput.ReadToEnd();

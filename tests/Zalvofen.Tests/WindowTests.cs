@@ -108,5 +108,15 @@ namespace Zalvofen.Tests
                 Assert.Equal('.', press.KeyChar);
             }
         }
+
+        [Fact]
+        public void HelpManualStandsBesideTheProgram()
+        {
+            // Help > Zalvofen help opens the manual by its name from the program's folder.
+            string folder = Path.GetDirectoryName(typeof(FrmZalvofen).Assembly.Location);
+            string text = Admin.Text(Path.Combine(folder, "Zalvofen Factuur Windows.pdf"));
+            Assert.Contains("Zalvofen Factuur – Handleiding", text);
+            Assert.Contains("Verzonden", text);
+        }
     }
 }
