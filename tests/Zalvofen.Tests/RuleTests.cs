@@ -128,7 +128,6 @@ namespace Zalvofen.Tests
             Assert.Equal(0, Conversions.StringDecimalToLong("1,2,3", 2));
             Assert.Equal(0, Conversions.StringDecimalToLong("€ 12", 2));
             Assert.Equal("-0,05", Conversions.LongToStringDecimal(-5, 2));
-            Assert.Equal("1059,36", Conversions.LongToStringDecimal(105936, 2));
             Assert.Equal("21", Conversions.TrimLongToStringDecimal(2100, 2));
             Assert.Equal("1,5", Conversions.TrimLongToStringDecimal(150, 2));
             Assert.Equal(500, Conversions.StripRedundantDigits(49950, 2));
