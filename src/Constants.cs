@@ -84,7 +84,7 @@ namespace Zalvofen
             { 56, constArchivedTemplates },
             { 57, constArchivedTemplates },
 
-            { 61, constCustomer },
+            { 61, constCustomers },
             { 62, constArchivedCustomers },
 
             { 64, constCustomer },

@@ -25,10 +25,11 @@ namespace Zalvofen
         private static Boolean CheckDate(string myDate)
         {
             string[] parts = myDate.Split('-');
-            int year = Convert.ToInt32(parts[0]);
-            int mon = Convert.ToInt32(parts[1]);
-            int day = Convert.ToInt32(parts[2]);
-            if (day < 1 || day > 31)
+            if (!int.TryParse(parts[0], out int year) || !int.TryParse(parts[1], out int mon) || !int.TryParse(parts[2], out int day))
+            {
+                return (false);
+            }
+            else if (day < 1 || day > 31)
             {
                 return (false);
             } else if (mon < 1 || mon > 12)
@@ -122,7 +123,10 @@ namespace Zalvofen
             {
                 myString = "0" + myString;
             }
-            myString = myString.Insert(myString.Length - 2, ",");
+            if (numDigits > 0)
+            {
+                myString = myString.Insert(myString.Length - numDigits, ",");
+            }
             myString = mySign + myString;
             return (myString);
         }
@@ -130,7 +134,7 @@ namespace Zalvofen
         public static string TrimLongToStringDecimal(long amount, int numDigits)
         {
             string myString = LongToStringDecimal(amount, numDigits);
-            return myString.TrimEnd(new char[] { '0' }).TrimEnd(new char[] { ',' });
+            return numDigits > 0 ? myString.TrimEnd(new char[] { '0' }).TrimEnd(new char[] { ',' }) : myString;
         }
 
         public static long StringDecimalToLong(string myDecimalNumber, byte myNumberOfDecimals)
@@ -183,7 +187,7 @@ namespace Zalvofen
                         myDecimalNumber = myDecimalNumber.Replace(",", "");
 
                     }
-                    long myDecimalLong = long.Parse(myDecimalNumber);
+                    long.TryParse(myDecimalNumber, out long myDecimalLong);
                     myDecimalLong += roundup;
                     return (myDecimalLong);
                 } else
@@ -203,6 +207,10 @@ namespace Zalvofen
             // Strips the given number of digits from a long integer value, rounding half away from zero
             bool negNumber = (myLongInput < 0);
             string myString = Math.Abs(myLongInput).ToString();
+            while (myString.Length <= numberDigitsToStrip)
+            {
+                myString = "0" + myString;
+            }
             if (myString.Length > numberDigitsToStrip)
             {
                 bool roundUp = myString[myString.Length - numberDigitsToStrip] >= '5';

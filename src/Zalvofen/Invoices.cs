@@ -283,7 +283,7 @@ namespace Zalvofen
         /// <returns>Returns new invoice number.</returns>
         private string GetNewInvoiceNumber(int myId)
         {
-            string XSql = "select max(invoice_number) from tblinvoice where invoice_number like '2%';";
+            string XSql = "select max(invoice_number) from tblinvoice where invoice_number like (select substr(invoice_date, 1, 4) || '-%' from tblinvoice where invoice_id = " + myId + ");";
             string currentInvoice = new SQLConnect().QueryField(Globals.currentDatabase, XSql);
             XSql = "select invoice_date from tblinvoice where invoice_id = " + myId + ";";
             string thisInvoiceDate = new SQLConnect().QueryField(Globals.currentDatabase, XSql);

@@ -51,6 +51,8 @@ namespace Zalvofen.Tests
             using (var w = new Window())
             {
                 w.Tab(1);
+                w.Press(1);
+                Assert.Equal(Constants.buttonTarget[61], Globals.currentScreen);
                 w.Press(5);
                 Assert.False(w.Get<Button>("Button4").Enabled);
                 w.Type("DgvCustomers", "Janssen Graafwerken B.V.", "G.H. Janssen", "Waalkade 45", "1234 GF", "Zaltbommel",

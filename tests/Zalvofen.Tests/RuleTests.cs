@@ -25,6 +25,7 @@ namespace Zalvofen.Tests
             Assert.Equal("2024-0002", Number(Invoice("2024-12-31")));
             Assert.Equal("2025-0001", Number(Invoice("2025-01-02")));
             Assert.Equal("2025-0002", Number(Invoice("2025-01-03")));
+            Assert.Equal("2024-0003", Number(Invoice("2024-12-31")));
 
             // saving a sent invoice again keeps its number
             int id = Invoice("2025-02-01");
@@ -88,6 +89,10 @@ namespace Zalvofen.Tests
             invoices.SaveInvoiceDetail(Globals.currentDatabase, new List<string> { "0", "16-3-2024", "Bel", "9", "10" }, id, 1);
             Assert.Equal("1000", Admin.Field("select invoice_detail_total_amount from tblinvoice_detail where invoice_detail_description = 'Bel';"));
             Assert.Equal(3, invoices.GetInvoiceItems(id, 1).Columns.Count - 2);
+
+            // a total below a cent is rounded as well
+            invoices.SaveInvoiceDetail(Globals.currentDatabase, new List<string> { "0", "17-3-2024", "0,01", "Kopie", "21", "0,50", "" }, id, 2);
+            Assert.Equal("1", Admin.Field("select invoice_detail_total_amount from tblinvoice_detail where invoice_detail_description = 'Kopie';"));
         }
 
         [Fact]
@@ -113,6 +118,7 @@ namespace Zalvofen.Tests
             Assert.Equal("", Conversions.ToDate("1-13-2024"));
             Assert.Equal("", Conversions.ToDate("1-1-2000"));
             Assert.Equal("", Conversions.ToDate("gisteren"));
+            Assert.Equal("", Conversions.ToDate("1-123-2024"));
             Assert.Equal("5-3-2024", Conversions.ToUserDate("2024-03-05"));
             Assert.Equal("", Conversions.ToUserDate("5-3-2024"));
         }
@@ -127,9 +133,13 @@ namespace Zalvofen.Tests
             Assert.Equal(-1235, Conversions.StringDecimalToLong("-12,345", 2));
             Assert.Equal(0, Conversions.StringDecimalToLong("1,2,3", 2));
             Assert.Equal(0, Conversions.StringDecimalToLong("€ 12", 2));
+            Assert.Equal(0, Conversions.StringDecimalToLong("12,-", 2));
             Assert.Equal("-0,05", Conversions.LongToStringDecimal(-5, 2));
+            Assert.Equal("0,005", Conversions.LongToStringDecimal(5, 3));
+            Assert.Equal("5", Conversions.LongToStringDecimal(5, 0));
             Assert.Equal("21", Conversions.TrimLongToStringDecimal(2100, 2));
             Assert.Equal("1,5", Conversions.TrimLongToStringDecimal(150, 2));
+            Assert.Equal("100", Conversions.TrimLongToStringDecimal(100, 0));
             Assert.Equal(500, Conversions.StripRedundantDigits(49950, 2));
             Assert.Equal(-499, Conversions.StripRedundantDigits(-49949, 2));
             Assert.Equal(12.35m, Conversions.ConvertIntToDecimal(1235));
