@@ -68,7 +68,7 @@ namespace Zalvofen
 
             if (units == 1)
             {
-                string sql =
+                SQL =
                     "select\r\n" +
                     "                invoice_detail_id as id,\r\n" +
                     "                invoice_detail_item_date as date,\r\n" +
@@ -77,11 +77,10 @@ namespace Zalvofen
                     "                coalesce(invoice_detail_total_amount, 0) as amount\r\n" +
                     "                from tblinvoice_detail\r\n" +
                     "                where invoice_detail_invoice_id = " + myInvoiceId + "\norder by invoice_detail_item_date;"; 
-                SQL = sql;
             }
             else
             {
-                string sql =
+                SQL =
                     "select\r\n" +
                     "                invoice_detail_id as id,\r\n" +
                     "                invoice_detail_item_date as date,\r\n" +
@@ -92,8 +91,6 @@ namespace Zalvofen
                     "                coalesce(invoice_detail_total_amount, 0) as total_amount\r\n" +
                     "                from tblinvoice_detail\r\n" +
                     "                where invoice_detail_invoice_id = " + myInvoiceId + "\norder by invoice_detail_item_date;"; 
-
-                SQL = sql;
             }
             
             return SQL;
@@ -481,8 +478,7 @@ namespace Zalvofen
         /// <returns>Datatabel of be obtained from SQLiteconnector.</returns>
         public DataTable GetPDFInvoiceItems(int myId, int unit)
         {
-            DataTable XTable = new SQLConnect().SelectQuery(Globals.currentDatabase, QueryInvoiceDetails(myId, unit));
-            return XTable;
+            return new SQLConnect().SelectQuery(Globals.currentDatabase, QueryInvoiceDetails(myId, unit));
         }
 
         /// <summary> Get state id from selected invoice. </summary>
@@ -544,8 +540,7 @@ namespace Zalvofen
         /// <returns> Returns Datatable </returns>
         public DataTable GetInvoicePDFVATAmounts(int myInvoiceId)
         {
-            DataTable XTable = new SQLConnect().SelectQuery(Globals.currentDatabase, new Invoices().QueryInvoiceVATAmounts(myInvoiceId));
-            return XTable;
+            return new SQLConnect().SelectQuery(Globals.currentDatabase, QueryInvoiceVATAmounts(myInvoiceId));
         }
 
         /// <summary> Get info about totals </summary>
@@ -553,16 +548,14 @@ namespace Zalvofen
         /// <returns> Returns Datatable </returns>
         public DataTable GetInvoiceTotalAmounts(int myInvoiceId)
         {
-            DataTable XTable = new SQLConnect().SelectQuery(Globals.currentDatabase, new Invoices().QueryInvoiceTotalAmounts(myInvoiceId));
-            return XTable;
+            return new SQLConnect().SelectQuery(Globals.currentDatabase, QueryInvoiceTotalAmounts(myInvoiceId));
         }
 
         /// <summary> Get invoice states for combobox.</summary>
         /// <param name="currentStateId">The state id of the selected invoice.</param>
         public DataTable GetStates(int currentStateId)
         {
-            DataTable XTable = new SQLConnect().SelectQuery(Globals.currentDatabase, new Invoices().QueryStateSelect(currentStateId));
-            return XTable;
+            return new SQLConnect().SelectQuery(Globals.currentDatabase, QueryStateSelect(currentStateId));
         }
 
         #endregion

@@ -164,8 +164,7 @@ namespace Zalvofen
 			muAdminFrame.Top = Unit.FromMillimeter(dTop);
 			muAdminFrame.Left = Unit.FromMillimeter(dLeft);
 
-			Paragraph Paragraph = new Paragraph();
-			Paragraph = muAdminFrame.AddParagraph();
+			Paragraph Paragraph = muAdminFrame.AddParagraph();
 			Paragraph.Format.LineSpacingRule = LineSpacingRule.Exactly;
 			Paragraph.Format.LineSpacing = 13;
 			Paragraph.AddText(myProperties.Rows[0][5].ToString());
@@ -208,8 +207,7 @@ namespace Zalvofen
 			myCustFrame.Top = Unit.FromMillimeter(dTop);
 			myCustFrame.Left = Unit.FromMillimeter(dLeft);
 
-			Paragraph Paragraph = new Paragraph();
-			Paragraph = myCustFrame.AddParagraph();
+			Paragraph Paragraph = myCustFrame.AddParagraph();
 			Paragraph.Format.LineSpacingRule = LineSpacingRule.Exactly;
 			Paragraph.Format.LineSpacing = 13;
 			Paragraph.AddText(myProperties.Rows[0][13].ToString());
@@ -334,8 +332,7 @@ namespace Zalvofen
 			//If invoicetype is > 0 add reference field
 			if (invoiceType > 0)
             {
-				Paragraph Paragraph = new Paragraph();
-				Paragraph = MySection.AddParagraph();
+				Paragraph Paragraph = MySection.AddParagraph();
 				Paragraph.Format.SpaceBefore = Unit.FromMillimeter(dDistanceToText);
 				Paragraph.Style = "Reference";
 				Paragraph.AddText("Betreft: ");

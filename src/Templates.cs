@@ -43,27 +43,17 @@ namespace Zalvofen
 
         public DataTable GetTemplates(bool active)
         {
-            SQLConnect mySQLInstance = new SQLConnect();
-            Templates myTemplateInstance = new Templates();
-            DataTable dt = mySQLInstance.SelectQuery(Globals.currentDatabase, myTemplateInstance.QueryTemplates(active));
-            
-            return dt;
+            return new SQLConnect().SelectQuery(Globals.currentDatabase, QueryTemplates(active));
         }
 
         public DataTable GetTemplate(int myId)
         {
-            SQLConnect mySQLInstance = new SQLConnect();
-            Templates myTemplateInstance = new Templates();
-            DataTable dt = mySQLInstance.SelectQuery(Globals.currentDatabase, myTemplateInstance.QueryTemplate(myId));
-
-            return dt;
+            return new SQLConnect().SelectQuery(Globals.currentDatabase, QueryTemplate(myId));
         }
 
         public DataTable GetTemplateCombobox()
         {
-            SQLConnect mySQLInstance = new SQLConnect();
-            Templates myTemplateInstance = new Templates();
-            DataTable dt = mySQLInstance.SelectQuery(Globals.currentDatabase, myTemplateInstance.QueryTemplateCombobox());
+            DataTable dt = new SQLConnect().SelectQuery(Globals.currentDatabase, QueryTemplateCombobox());
 
             if (dt.Rows.Count == 0)
             {
@@ -78,7 +68,6 @@ namespace Zalvofen
 
         public void SaveTemplate(string myAdministration, List<string> templateData)
         {
-            SQLConnect mySQLInstance = new SQLConnect();
             string myQuery;
 
             if (templateData[0] == string.Empty)
@@ -104,33 +93,30 @@ namespace Zalvofen
                         " where template_id = @template_id;";
             }
 
-            mySQLInstance.ExcutePreparedQuery(myAdministration, myQuery, templateData);
+            new SQLConnect().ExcutePreparedQuery(myAdministration, myQuery, templateData);
         }
 
         public void ArchiveTemplate(string myAdministration, int myId)
         {
-            SQLConnect mySQLInstance = new SQLConnect();
             string myQuery = "update tbltemplate set template_active = 0" +
             "\r\n            where template_id = " + myId.ToString() + ";";
 
-            mySQLInstance.ExcuteQuery(myAdministration, myQuery);
+            new SQLConnect().ExcuteQuery(myAdministration, myQuery);
         }
 
         public void RestoreTemplate(string myAdministration, int myId)
         {
-            SQLConnect mySQLInstance = new SQLConnect();
             string myQuery = "update tbltemplate set template_active = 1" +
             "\r\n            where template_id = " + myId.ToString() + ";";
 
-            mySQLInstance.ExcuteQuery(myAdministration, myQuery);
+            new SQLConnect().ExcuteQuery(myAdministration, myQuery);
         }
 
         public void DeleteTemplate(string myAdministration, int myId)
         {
-            SQLConnect mySQLInstance = new SQLConnect();
             string myQuery = "delete from tbltemplate where template_id = " + myId.ToString() + ";";
 
-            mySQLInstance.ExcuteQuery(myAdministration, myQuery);
+            new SQLConnect().ExcuteQuery(myAdministration, myQuery);
         }
     }
 }

@@ -842,10 +842,7 @@ namespace Zalvofen
                 }
             }
             SetButtonsAndScreen(6);
-            DataTable myRecordSet;
-            myRecordSet = new Customers().GetCustomers(true);
-
-            ShowGrid(DgvCustomers, myRecordSet, true, false);
+            ShowGrid(DgvCustomers, new Customers().GetCustomers(true), true, false);
         }
 
         /// <summary>
@@ -917,10 +914,7 @@ namespace Zalvofen
             }
 
             SetButtonsAndScreen(8);
-            DataTable myRecordSet;
-            myRecordSet = new Customers().GetCustomers(false);
-
-            ShowGrid(DgvCustomers, myRecordSet, true, false);
+            ShowGrid(DgvCustomers, new Customers().GetCustomers(false), true, false);
 
         }
 
@@ -984,10 +978,7 @@ namespace Zalvofen
             // Scherm details tonen
             //
             SetButtonsAndScreen(9);
-            System.Data.DataTable recordSet;
-            recordSet = new Invoices().GetInvoices(true);
-
-            ShowGrid(DgvInvoices, recordSet, true, false);
+            ShowGrid(DgvInvoices, new Invoices().GetInvoices(true), true, false);
             DgvInvoicesDisableEdit();
 
         }
@@ -1004,7 +995,6 @@ namespace Zalvofen
         private void ShowScreen10(object sender, EventArgs e, int buttonNumber)
         {
 
-            DataTable recordSet;
             int unit = new Administration().GetSettingsUnit();
 
             if (buttonNumber == 94)
@@ -1031,7 +1021,7 @@ namespace Zalvofen
                 //
                 Globals.invoiceId = SaveInvoiceHeader(Globals.invoiceId);
                 SaveInvoice(Globals.invoiceId);
-                new Invoices().AddInvoiceItem(Globals.currentDatabase, (int)Globals.invoiceId);
+                new Invoices().AddInvoiceItem(Globals.currentDatabase, Globals.invoiceId);
             }
             else if (buttonNumber == 107)
             {
@@ -1075,8 +1065,7 @@ namespace Zalvofen
                 int invoiceState = ShowInvoiceHeader(Globals.invoiceId);
 
                 // Invoice Items tonen
-                recordSet = new Invoices().GetInvoiceItems(Globals.invoiceId, unit);
-                ShowGrid(DgvInvoices, recordSet, true, false);
+                ShowGrid(DgvInvoices, new Invoices().GetInvoiceItems(Globals.invoiceId, unit), true, false);
 
                 // Als de factuur status in concept is (1) dan tonen wat mag
                 //
@@ -1171,10 +1160,7 @@ namespace Zalvofen
             }
 
             SetButtonsAndScreen(11);
-            System.Data.DataTable recordSet;
-            recordSet = new Invoices().GetInvoices(false);
-
-            ShowGrid(DgvInvoices, recordSet, true, false);
+            ShowGrid(DgvInvoices, new Invoices().GetInvoices(false), true, false);
 
         }
 
@@ -1186,7 +1172,7 @@ namespace Zalvofen
         /// <param name="buttonNumber"></param>
         private void ShowScreen12(object sender, EventArgs e, int buttonNumber)
         {
-            int myId = (int)Globals.invoiceId;
+            int myId = Globals.invoiceId;
 
             // ButtonId 124 = Opslaan
             // ButtonId: 126 = Regel toevoegen
@@ -1226,9 +1212,7 @@ namespace Zalvofen
 
             SetButtonsAndScreen(12);
             ShowInvoiceHeader(myId);
-            System.Data.DataTable recordSet;
-            recordSet = new Payments().GetInvoicePayments(myId);
-            ShowGrid(DgvInvoices, recordSet, true, false);
+            ShowGrid(DgvInvoices, new Payments().GetInvoicePayments(myId), true, false);
             DgvInvoicesEnableEdit();
             Button4.Enabled = false;
 
@@ -1248,10 +1232,7 @@ namespace Zalvofen
             // Toon grid op scherm (behoud titel)
             //
             SetButtonsAndScreen(13);
-            System.Data.DataTable recordSet;
-            recordSet = new Invoices().GetSendInvoices();
-
-            ShowGrid(DgvReminder, recordSet, true, false);
+            ShowGrid(DgvReminder, new Invoices().GetSendInvoices(), true, false);
             AlignDataGridColomns(DgvReminder, "-ccllrr");
         }
 
@@ -1304,10 +1285,7 @@ namespace Zalvofen
 
             // Scherm details tonen
             SetButtonsAndScreen(14);
-            System.Data.DataTable recordSet;
-            recordSet = new Costs().GetCosts(true);
-
-            ShowGrid(DgvCosts, recordSet, true, false);
+            ShowGrid(DgvCosts, new Costs().GetCosts(true), true, false);
         }
 
         /// <summary>
@@ -1386,9 +1364,7 @@ namespace Zalvofen
             }
 
             SetButtonsAndScreen(16);
-            System.Data.DataTable recordSet;
-            recordSet = new Costs().GetCosts(false);
-            ShowGrid(DgvCosts, recordSet, true, false);
+            ShowGrid(DgvCosts, new Costs().GetCosts(false), true, false);
         }
         /// <summary>
         /// Scherm 'Herinneringen' tonen
@@ -1428,10 +1404,7 @@ namespace Zalvofen
             // Toon grid op scherm (behoud titel)
             //
             SetButtonsAndScreen(17);
-            System.Data.DataTable recordSet;
-            recordSet = new Invoices().GetSendInvoices();
-
-            ShowGrid(DgvReminder, recordSet, true, false);
+            ShowGrid(DgvReminder, new Invoices().GetSendInvoices(), true, false);
             DgvInvoicesDisableEdit();
             AlignDataGridColomns(DgvReminder, "-ccllrr");
         }
@@ -1447,10 +1420,7 @@ namespace Zalvofen
             // Toon rapportage provided by a View, for performance reasons
             //
             SetButtonsAndScreen(18);
-            System.Data.DataTable recordSet;
-            recordSet = new Reports().GetInvoiceReport();
-
-            ShowGrid(DgvReports, recordSet, false, false);
+            ShowGrid(DgvReports, new Reports().GetInvoiceReport(), false, false);
             AlignDataGridColomns(DgvReports, "crrrrr");
         }
         /// <summary>
@@ -1465,10 +1435,7 @@ namespace Zalvofen
             // Toon rapportage provided by a View, for performance reasons
             //
             SetButtonsAndScreen(19);
-            System.Data.DataTable recordSet;
-            recordSet = new Reports().GetCostReport();
-
-            ShowGrid(DgvReports, recordSet, false, false);
+            ShowGrid(DgvReports, new Reports().GetCostReport(), false, false);
             AlignDataGridColomns(DgvReports, "crrrrr");
         }
         /// <summary>
@@ -1482,10 +1449,7 @@ namespace Zalvofen
             // Toon rapportage provided by a View, for performance reasons
             //
             SetButtonsAndScreen(20);
-            System.Data.DataTable recordSet;
-            recordSet = new Reports().GetCashflowReport();
-
-            ShowGrid(DgvReports, recordSet, false, false);
+            ShowGrid(DgvReports, new Reports().GetCashflowReport(), false, false);
             AlignDataGridColomns(DgvReports, "clrrr");
         }
         /// <summary>
@@ -1499,10 +1463,7 @@ namespace Zalvofen
             // Toon rapportage provided by a View, for performance reasons
             //
             SetButtonsAndScreen(21);
-            System.Data.DataTable recordSet;
-            recordSet = new Reports().GetDetailedCustomerInvoicesReport();
-
-            ShowGrid(DgvReports, recordSet, false, false);
+            ShowGrid(DgvReports, new Reports().GetDetailedCustomerInvoicesReport(), false, false);
             AlignDataGridColomns(DgvReports, "lcrrr");
 
         }
@@ -1518,10 +1479,7 @@ namespace Zalvofen
             // Toon rapportage provided by a View, for performance reasons
             //
             SetButtonsAndScreen(22);
-            System.Data.DataTable recordSet;
-            recordSet = new Reports().GetOpenCostsReport();
-
-            ShowGrid(DgvReports, recordSet, false, false);
+            ShowGrid(DgvReports, new Reports().GetOpenCostsReport(), false, false);
             AlignDataGridColomns(DgvReports, "clrrr");
         }
         /// <summary>
@@ -1535,10 +1493,7 @@ namespace Zalvofen
             // Toon rapportage provided by a View, for performance reasons
             //
             SetButtonsAndScreen(23);
-            System.Data.DataTable recordSet;
-            recordSet = new Reports().GetMonthlyInvoicesReport();
-
-            ShowGrid(DgvReports, recordSet, false, false);
+            ShowGrid(DgvReports, new Reports().GetMonthlyInvoicesReport(), false, false);
             AlignDataGridColomns(DgvReports, "cclrrrrrrrrrrrr");
         }
         /// <summary>
@@ -1552,10 +1507,7 @@ namespace Zalvofen
             // Toon rapportage provided by a View, for performance reasons
             //
             SetButtonsAndScreen(24);
-            System.Data.DataTable recordSet;
-            recordSet = new Reports().GetQuarterlyInvoicesReport();
-
-            ShowGrid(DgvReports, recordSet, false, false);
+            ShowGrid(DgvReports, new Reports().GetQuarterlyInvoicesReport(), false, false);
             AlignDataGridColomns(DgvReports, "cclrrrr");
         }
         /// <summary>
@@ -1569,10 +1521,7 @@ namespace Zalvofen
             // Toon rapportage provided by a View, for performance reasons
             //
             SetButtonsAndScreen(25);
-            System.Data.DataTable recordSet;
-            recordSet = new Reports().GetYearlyInvoicesReport();
-
-            ShowGrid(DgvReports, recordSet, false, false);
+            ShowGrid(DgvReports, new Reports().GetYearlyInvoicesReport(), false, false);
             AlignDataGridColomns(DgvReports, "cclr");
         }
 
@@ -2531,7 +2480,7 @@ namespace Zalvofen
             DialogResult dialogResult = MessageBox.Show("Wilt u een kopie van deze factuur maken?", "Waarschuwing", MessageBoxButtons.YesNo);
             if (dialogResult == DialogResult.Yes)
             {
-                new Invoices().CopyInvoice(Globals.currentDatabase, (int)Globals.invoiceId);
+                new Invoices().CopyInvoice(Globals.currentDatabase, Globals.invoiceId);
 
                 // Terugvallen naar de listview
                 //
