@@ -212,30 +212,30 @@ namespace Zalvofen
         private DataTable ConvertLayoutsDataTable(DataTable myDataTable)
         {
             
-            DataTable data1 = myDataTable.Clone();
-            data1.Columns["layout_id"].DataType = typeof(string);
+            DataTable dataTableNew = myDataTable.Clone();
+            dataTableNew.Columns["layout_id"].DataType = typeof(string);
             foreach (DataRow row in myDataTable.Rows)
             {
-                var dataRow = data1.NewRow();
+                var dataRow = dataTableNew.NewRow();
                 dataRow["layout_id"] = row["layout_id"].ToString();
                 dataRow["layout_name"] = row["layout_name"].ToString();
-                data1.Rows.Add(dataRow);
+                dataTableNew.Rows.Add(dataRow);
             }
-            return data1;
+            return dataTableNew;
         }
         private DataTable ConvertUnitsDataTable(DataTable myDataTable)
         {
             
-            DataTable data1 = myDataTable.Clone();
-            data1.Columns["unit_id"].DataType = typeof(string);
+            DataTable dataTableNew = myDataTable.Clone();
+            dataTableNew.Columns["unit_id"].DataType = typeof(string);
             foreach (DataRow row in myDataTable.Rows)
             {
-                var dataRow = data1.NewRow();
+                var dataRow = dataTableNew.NewRow();
                 dataRow["unit_id"] = row["unit_id"].ToString();
                 dataRow["unit_name"] = row["unit_name"].ToString();
-                data1.Rows.Add(dataRow);
+                dataTableNew.Rows.Add(dataRow);
             }
-            return data1;
+            return dataTableNew;
         }
 
         /// <summary>

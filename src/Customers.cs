@@ -117,7 +117,7 @@ namespace Zalvofen
                                  "customer_country = @customer_country, " +
                                  "customer_vat_number = @customer_vat_number, " +
                                  "customer_telephone = @customer_telephone, " +
-                                 "customer_email = @administration_email, " +
+                                 "customer_email = @customer_email, " +
                                  "customer_remark = @customer_remark " +
                           "where customer_id = @customer_id" +
                           ";";

@@ -280,17 +280,17 @@ namespace Zalvofen
         /// <returns>Returns new invoice number.</returns>
         private string GetNewInvoiceNumber(int myId)
         {
-            string XSql = "select max(invoice_number) from tblinvoice where invoice_number like (select substr(invoice_date, 1, 4) || '-%' from tblinvoice where invoice_id = " + myId + ");";
-            string currentInvoice = new SQLConnect().QueryField(Globals.currentDatabase, XSql);
-            XSql = "select invoice_date from tblinvoice where invoice_id = " + myId + ";";
-            string thisInvoiceDate = new SQLConnect().QueryField(Globals.currentDatabase, XSql);
+            string sqlQuery = "select max(invoice_number) from tblinvoice where invoice_number like (select substr(invoice_date, 1, 4) || '-%' from tblinvoice where invoice_id = " + myId + ");";
+            string currentInvoice = new SQLConnect().QueryField(Globals.currentDatabase, sqlQuery);
+            sqlQuery = "select invoice_date from tblinvoice where invoice_id = " + myId + ";";
+            string thisInvoiceDate = new SQLConnect().QueryField(Globals.currentDatabase, sqlQuery);
             int thisInvoiceYear = int.Parse(thisInvoiceDate.Substring(0, 4));
             string newInvoiceNumber = thisInvoiceYear + "-0001";
 
             if (currentInvoice.Length > 0 && currentInvoice.Substring(0, 1) == "2")
             {
-                XSql = "select invoice_date from tblinvoice where invoice_number = '" + currentInvoice.Replace("'", "''") + "';";
-                string currentInvoiceDate = new SQLConnect().QueryField(Globals.currentDatabase, XSql);
+                sqlQuery = "select invoice_date from tblinvoice where invoice_number = '" + currentInvoice.Replace("'", "''") + "';";
+                string currentInvoiceDate = new SQLConnect().QueryField(Globals.currentDatabase, sqlQuery);
                 int currentInvoiceYear = int.Parse(currentInvoiceDate.Substring(0, 4));
 
                 if (currentInvoiceYear == thisInvoiceYear)
@@ -314,7 +314,7 @@ namespace Zalvofen
         /// <returns>Returns query to obtain VAT subtotals for PDF report.</returns>
         private string QueryInvoiceVATAmounts(int myInvoiceId)
         {
-            string XSql =
+            string sqlQuery =
                     "select\r\n" +
                     "                invoice_detail_invoice_id as id,\r\n" +
                     "                invoice_detail_vat as vat_percentage,\r\n" +
@@ -322,7 +322,7 @@ namespace Zalvofen
                     "                vat_amount as vat_amount\r\n" +
                     "                from v_vat_amounts\r\n" +
                     "                where invoice_detail_invoice_id = " + myInvoiceId + ";";
-            return XSql;
+            return sqlQuery;
         }
 
         /// <summary> Query the details of an invoice </summary>
@@ -330,14 +330,14 @@ namespace Zalvofen
         /// <returns>Returns query to obtain totals for PDF report.</returns>
         private string QueryInvoiceTotalAmounts(int myInvoiceId)
         {
-            string XSql =
+            string sqlQuery =
                     @"select
                  invoice_detail_invoice_id,
                  total_invoice_amount,
                  total_vat_amount 
                  from v_vat_total_amounts
                  where invoice_detail_invoice_id = " + myInvoiceId + ";"; 
-            return XSql;
+            return sqlQuery;
         }
         #endregion
 
@@ -349,34 +349,34 @@ namespace Zalvofen
         /// <returns>Returns datatable with correctly prepared invoice properties.</returns>
         private DataTable ConvertInvoiceDataTable(DataTable myDataTable)
         {
-            DataTable XTable = new DataTable();
-            XTable.Columns.Add("id", typeof(int));
-            XTable.Columns.Add("invoice_number", typeof(String)); 
-            XTable.Columns.Add("invoice_date", typeof(DateTime));
-            XTable.Columns.Add("name", typeof(String));
-            XTable.Columns.Add("state_name", typeof(String));
-            XTable.Columns.Add("total_amount", typeof(decimal));
-            XTable.Columns.Add("payment_amount", typeof(decimal));
+            DataTable dataTableNew = new DataTable();
+            dataTableNew.Columns.Add("id", typeof(int));
+            dataTableNew.Columns.Add("invoice_number", typeof(String)); 
+            dataTableNew.Columns.Add("invoice_date", typeof(DateTime));
+            dataTableNew.Columns.Add("name", typeof(String));
+            dataTableNew.Columns.Add("state_name", typeof(String));
+            dataTableNew.Columns.Add("total_amount", typeof(decimal));
+            dataTableNew.Columns.Add("payment_amount", typeof(decimal));
 
-            foreach (DataRow XRow in myDataTable.Rows)
+            foreach (DataRow dataRow in myDataTable.Rows)
             {
-                DataRow myRow = XTable.NewRow();
+                DataRow myRow = dataTableNew.NewRow();
 
-                myRow["id"] = XRow["id"];
-                myRow["invoice_number"] = XRow["invoice_number"];
-                DateTime.TryParse((string)XRow["invoice_date"], out DateTime invoiceDate);
+                myRow["id"] = dataRow["id"];
+                myRow["invoice_number"] = dataRow["invoice_number"];
+                DateTime.TryParse((string)dataRow["invoice_date"], out DateTime invoiceDate);
                 myRow["invoice_date"] = invoiceDate.Date;
-                myRow["name"] = XRow["name"];
-                myRow["state_name"] = XRow["state_name"];
+                myRow["name"] = dataRow["name"];
+                myRow["state_name"] = dataRow["state_name"];
 
                 ////Convert long test to decimal amount
                 decimal total;
-                try { total = Conversions.ConvertIntToDecimal((long)XRow["total_amount"]); if (total != 0.00M) { myRow["total_amount"] = total; }; } catch { }
-                try { total = Conversions.ConvertIntToDecimal((long)XRow["payment_amount"]); if (total != 0.00M) { myRow["payment_amount"] = total; }; } catch { }
+                try { total = Conversions.ConvertIntToDecimal((long)dataRow["total_amount"]); if (total != 0.00M) { myRow["total_amount"] = total; }; } catch { }
+                try { total = Conversions.ConvertIntToDecimal((long)dataRow["payment_amount"]); if (total != 0.00M) { myRow["payment_amount"] = total; }; } catch { }
 
-                XTable.Rows.Add(myRow);
+                dataTableNew.Rows.Add(myRow);
             }
-            return XTable;
+            return dataTableNew;
         }
 
         /// <summary>
@@ -387,50 +387,50 @@ namespace Zalvofen
         /// <returns>Returns datatable with correctly prepared invoice details.</returns>
         private DataTable ConvertInvoiceDetailsDataTable(DataTable myDataTable, int units)
         {
-            DataTable XTable = new DataTable();
-            XTable.Columns.Add("id", typeof(int));
-            XTable.Columns.Add("date", typeof(System.DateTime));
+            DataTable dataTableNew = new DataTable();
+            dataTableNew.Columns.Add("id", typeof(int));
+            dataTableNew.Columns.Add("date", typeof(System.DateTime));
 
             if (units != 1)
             {
-                XTable.Columns.Add("number", typeof(decimal));
+                dataTableNew.Columns.Add("number", typeof(decimal));
             }
 
-            XTable.Columns.Add("description", typeof(String));
-            XTable.Columns.Add("vat_percentage", typeof(decimal));
-            XTable.Columns.Add("amount", typeof(decimal));
+            dataTableNew.Columns.Add("description", typeof(String));
+            dataTableNew.Columns.Add("vat_percentage", typeof(decimal));
+            dataTableNew.Columns.Add("amount", typeof(decimal));
 
             if (units != 1)
             {
-                XTable.Columns.Add("total_amount", typeof(decimal));
+                dataTableNew.Columns.Add("total_amount", typeof(decimal));
             }
 
-            foreach (DataRow XRow in myDataTable.Rows)
+            foreach (DataRow dataRow in myDataTable.Rows)
             {
-                DataRow myRow = XTable.NewRow();
+                DataRow myRow = dataTableNew.NewRow();
 
-                myRow["id"] = XRow["id"];
+                myRow["id"] = dataRow["id"];
 
-                if (!XRow["date"].Equals(DBNull.Value))
+                if (!dataRow["date"].Equals(DBNull.Value))
                 {
-                    DateTime.TryParse((string)XRow["date"], out DateTime rowDate);
+                    DateTime.TryParse((string)dataRow["date"], out DateTime rowDate);
                     myRow["date"] = rowDate.Date;
                 }
 
-                myRow["description"] = XRow["description"];
+                myRow["description"] = dataRow["description"];
 
                 decimal value;
-                try { value = Conversions.ConvertIntToDecimal((long)XRow["vat_percentage"]); if (value != 0.00M) { myRow["vat_percentage"] = value; } } catch { }
-                try { value = Conversions.ConvertIntToDecimal((long)XRow["amount"]); if (value != 0.00M) { myRow["amount"] = value; } } catch { }
+                try { value = Conversions.ConvertIntToDecimal((long)dataRow["vat_percentage"]); if (value != 0.00M) { myRow["vat_percentage"] = value; } } catch { }
+                try { value = Conversions.ConvertIntToDecimal((long)dataRow["amount"]); if (value != 0.00M) { myRow["amount"] = value; } } catch { }
 
                 if (units != 1)
                 {
-                    try { value = Conversions.ConvertIntToDecimal((long)XRow["number"]); if (value != 0.00M) { myRow["number"] = value; } } catch { }
-                    try { value = Conversions.ConvertIntToDecimal((long)XRow["total_amount"]); if (value != 0.00M) { myRow["total_amount"] = value; } } catch { }
+                    try { value = Conversions.ConvertIntToDecimal((long)dataRow["number"]); if (value != 0.00M) { myRow["number"] = value; } } catch { }
+                    try { value = Conversions.ConvertIntToDecimal((long)dataRow["total_amount"]); if (value != 0.00M) { myRow["total_amount"] = value; } } catch { }
                 }
-                XTable.Rows.Add(myRow);
+                dataTableNew.Rows.Add(myRow);
             }
-            return XTable;
+            return dataTableNew;
         }
         #endregion
 
@@ -441,16 +441,16 @@ namespace Zalvofen
         /// <returns>Datatabel of be obtained from SQLiteconnector.</returns>
         public DataTable GetInvoices(bool active)
         {
-            DataTable XTable = new SQLConnect().SelectQuery(Globals.currentDatabase, QueryInvoices(active));
-            return ConvertInvoiceDataTable(XTable);
+            DataTable dataTableOld = new SQLConnect().SelectQuery(Globals.currentDatabase, QueryInvoices(active));
+            return ConvertInvoiceDataTable(dataTableOld);
         }
 
         /// <summary> Get invoices ready to send from list. </summary>
         /// <returns>Datatabel of be obtained from SQLiteconnector.</returns>
         public DataTable GetSendInvoices()
         {
-            DataTable XTable = new SQLConnect().SelectQuery(Globals.currentDatabase, QuerySendInvoices());
-            return ConvertInvoiceDataTable(XTable);
+            DataTable dataTableOld = new SQLConnect().SelectQuery(Globals.currentDatabase, QuerySendInvoices());
+            return ConvertInvoiceDataTable(dataTableOld);
         }
 
         /// <summary> Get properties of selected invoice. </summary>
@@ -468,8 +468,8 @@ namespace Zalvofen
         /// <returns>Datatabel of be obtained from SQLiteconnector.</returns>
         public DataTable GetInvoiceItems(int myId, int unit)
         {
-            DataTable XTable = new SQLConnect().SelectQuery(Globals.currentDatabase, QueryInvoiceDetails(myId, unit));
-            return ConvertInvoiceDetailsDataTable(XTable, unit);
+            DataTable dataTableOld = new SQLConnect().SelectQuery(Globals.currentDatabase, QueryInvoiceDetails(myId, unit));
+            return ConvertInvoiceDetailsDataTable(dataTableOld, unit);
         }
 
         /// <summary> Get items datatable of selected invoice. </summary>
@@ -492,8 +492,8 @@ namespace Zalvofen
             }
             else
             {
-                string XSql = "select invoice_state_id from tblinvoice where invoice_id = " + myId + ";";
-                string myResult = new SQLConnect().QueryField(Globals.currentDatabase, XSql);
+                string sqlQuery = "select invoice_state_id from tblinvoice where invoice_id = " + myId + ";";
+                string myResult = new SQLConnect().QueryField(Globals.currentDatabase, sqlQuery);
                 return int.Parse(myResult);
             }
         }
@@ -503,8 +503,8 @@ namespace Zalvofen
         /// <returns>Returns number 1 or 2 of be obtained from SQLiteconnector.</returns>
         public int GetUnitId(int myId)
         {
-            string XSql = "select coalesce(invoice_setting_unit, 1) from tblinvoice where invoice_id = " + myId + ";";
-            string myResult = new SQLConnect().QueryField(Globals.currentDatabase, XSql);
+            string sqlQuery = "select coalesce(invoice_setting_unit, 1) from tblinvoice where invoice_id = " + myId + ";";
+            string myResult = new SQLConnect().QueryField(Globals.currentDatabase, sqlQuery);
             return int.Parse(myResult);
         }
 
@@ -513,8 +513,8 @@ namespace Zalvofen
         /// <returns> Returns number 1 or 2 of be obtained from SQLiteconnector.</returns>
         public int GetLayoutId(int myId)
         {
-            string XSql = "select coalesce(invoice_setting_layout, 1) from tblinvoice where invoice_id = " + myId + ";";
-            string myResult = new SQLConnect().QueryField(Globals.currentDatabase, XSql);
+            string sqlQuery = "select coalesce(invoice_setting_layout, 1) from tblinvoice where invoice_id = " + myId + ";";
+            string myResult = new SQLConnect().QueryField(Globals.currentDatabase, sqlQuery);
             return int.Parse(myResult);
         }
 
@@ -529,8 +529,8 @@ namespace Zalvofen
             }
             else
             {
-                string XSql = "select invoice_setting_unit from tblinvoice where invoice_id = " + myId + ";";
-                string myResult = new SQLConnect().QueryField(Globals.currentDatabase, XSql);
+                string sqlQuery = "select invoice_setting_unit from tblinvoice where invoice_id = " + myId + ";";
+                string myResult = new SQLConnect().QueryField(Globals.currentDatabase, sqlQuery);
                 return int.Parse(myResult);
             }
         }
@@ -739,11 +739,11 @@ namespace Zalvofen
         {
             List<string> myArray = new List<string>();
 
-            string XSql = "select invoice_customer_id from tblinvoice where invoice_id = " + myId + ";";
-            string customerId = new SQLConnect().QueryField(myAdministration, XSql);
+            string sqlQuery = "select invoice_customer_id from tblinvoice where invoice_id = " + myId + ";";
+            string customerId = new SQLConnect().QueryField(myAdministration, sqlQuery);
 
-            XSql = "select invoice_template_id from tblinvoice where invoice_id = " + myId + ";";
-            string templateId = new SQLConnect().QueryField(myAdministration, XSql);
+            sqlQuery = "select invoice_template_id from tblinvoice where invoice_id = " + myId + ";";
+            string templateId = new SQLConnect().QueryField(myAdministration, sqlQuery);
 
             myArray.Clear();
             myArray.Add(string.Empty);

@@ -35,25 +35,25 @@ namespace Zalvofen
         /// <returns>Returns datatable with correctly prepared payment properties.</returns>
         private DataTable ConvertPaymentsDataTable(DataTable myDataTable)
         {
-            DataTable XTable = myDataTable.Clone();
-            XTable.Columns["amount"].DataType = typeof(string);
+            DataTable dataTableNew = myDataTable.Clone();
+            dataTableNew.Columns["amount"].DataType = typeof(string);
 
-            foreach (DataRow XRow in myDataTable.Rows)
+            foreach (DataRow dataRow in myDataTable.Rows)
             {
-                DataRow myRow = XTable.NewRow();
+                DataRow myRow = dataTableNew.NewRow();
 
-                myRow["id"] = XRow["id"];
-                if (!DBNull.Value.Equals(XRow["date"]) & XRow["date"].ToString().Length > 0)
+                myRow["id"] = dataRow["id"];
+                if (!DBNull.Value.Equals(dataRow["date"]) & dataRow["date"].ToString().Length > 0)
                 {
-                    myRow["date"] = Conversions.ToUserDate((string)XRow["date"]);
+                    myRow["date"] = Conversions.ToUserDate((string)dataRow["date"]);
                 }
-                myRow["amount"] = Conversions.LongToStringDecimal(Convert.ToInt32(XRow["amount"]), 2);
+                myRow["amount"] = Conversions.LongToStringDecimal(Convert.ToInt32(dataRow["amount"]), 2);
 
-                myRow["remark"] = XRow["remark"];
+                myRow["remark"] = dataRow["remark"];
 
-                XTable.Rows.Add(myRow);
+                dataTableNew.Rows.Add(myRow);
             }
-            return XTable;
+            return dataTableNew;
         }
         #endregion
 
@@ -63,13 +63,13 @@ namespace Zalvofen
         /// Method to update payment details.
         /// </summary>
         /// <param name="paymentDetailData">Raw details of payment.</param>
-        /// <param name="payment_id">Id of payment to be updated.</param>
-        public void SaveInvoicePayment(List<string> paymentDetailData, int payment_id)
+        /// <param name="invoice_id">The id of the invoice the payment belongs to.</param>
+        public void SaveInvoicePayment(List<string> paymentDetailData, int invoice_id)
         {
             paymentDetailData[1] = Conversions.ToDate(paymentDetailData[1]);
             paymentDetailData[2] = Conversions.StringDecimalToLong(paymentDetailData[2], 2).ToString(); // Convert decimal to long
 
-            paymentDetailData.Add(payment_id.ToString());
+            paymentDetailData.Add(invoice_id.ToString());
             string SQL = @"update tblinvoice_payment set invoice_payment_date = @invoice_payment_date, invoice_payment_amount = @invoice_payment_amount, invoice_payment_remark = @invoice_payment_remark where invoice_payment_id = @invoice_payment_id;";
 
             new SQLConnect().ExcutePreparedQuery(Globals.currentDatabase, SQL, paymentDetailData);
@@ -81,8 +81,8 @@ namespace Zalvofen
         /// <returns> Returns Datatable </returns>
         public DataTable GetInvoicePayments(int myInvoiceId)
         {
-            DataTable XTable = new SQLConnect().SelectQuery(Globals.currentDatabase, QueryPayment(myInvoiceId));
-            return ConvertPaymentsDataTable(XTable);
+            DataTable dataTableOld = new SQLConnect().SelectQuery(Globals.currentDatabase, QueryPayment(myInvoiceId));
+            return ConvertPaymentsDataTable(dataTableOld);
         }
 
         #region Database Transactions
@@ -91,8 +91,8 @@ namespace Zalvofen
         /// <param name="myId">The id of the selected invoice.</param>
         public void AddInvoicePayment(int myId)
         {
-            string XSql = "insert into tblinvoice_payment (invoice_payment_invoice_id, invoice_payment_date) values(" + myId + ", date('now'));";
-            new SQLConnect().ExcuteQuery(Globals.currentDatabase, XSql);
+            string sqlQuery = "insert into tblinvoice_payment (invoice_payment_invoice_id, invoice_payment_date) values(" + myId + ", date('now'));";
+            new SQLConnect().ExcuteQuery(Globals.currentDatabase, sqlQuery);
         }
 
         /// <summary> Method to delete invoice payment </summary>

@@ -708,10 +708,10 @@ namespace Zalvofen
         public DataTable GetDetailedCustomerInvoicesReport()
         {
             DataTable reportTable = new SQLConnect().SelectQuery(Globals.currentDatabase, QueryDetailedCustomerInvoicesReport());
-            return DetailedCustomerInvoicesReport(reportTable);
+            return ConvertDetailedCustomerInvoicesReport(reportTable);
         }
 
-        private DataTable DetailedCustomerInvoicesReport(DataTable myDataTable)
+        private DataTable ConvertDetailedCustomerInvoicesReport(DataTable myDataTable)
         {
             DataTable newDataTable = myDataTable.Clone();
             newDataTable.Columns["name"].DataType = typeof(string);
