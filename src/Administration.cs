@@ -248,7 +248,7 @@ namespace Zalvofen
             SQLConnect connection = new SQLConnect();
             string query = @"update tbladministration set administration_name = @administration_name, administration_address = @administration_address, administration_postcode = @administration_postcode, administration_town = @administration_town, administration_country = @administration_country, administration_vat_number = @administration_vat_number, administration_email = @administration_email, administration_accountnumber = @administration_accountnumber, administration_kvk_number = @administration_kvk_number, administration_signature = @administration_signature where administration_id = @administration_id;";
 
-            connection.ExcutePreparedQuery(myAdministration, query, adminData);
+            connection.ExecutePreparedQuery(myAdministration, query, adminData);
         }
 
 
@@ -256,8 +256,8 @@ namespace Zalvofen
         /// saves settingsdata in the database
         /// </summary>
         /// <param name="myAdministration"></param>
-        /// <param name="setttingData"></param>
-        public void SaveSettings(string myAdministration, List<string> setttingData)
+        /// <param name="settingData"></param>
+        public void SaveSettings(string myAdministration, List<string> settingData)
         {
             SQLConnect connection = new SQLConnect();
 
@@ -265,14 +265,14 @@ namespace Zalvofen
             {
                 if (i !=  12)
                 {
-                    setttingData[i] = (setttingData[i] == string.Empty) ? "0" : setttingData[i];
+                    settingData[i] = (settingData[i] == string.Empty) ? "0" : settingData[i];
                 }
             }
 
 
             string query = @"update tblsetting set setting_top_margin = @setting_top_margin, setting_bottom_margin = @setting_bottom_margin, setting_left_margin = @setting_left_margin, setting_right_margin = @setting_right_margin, setting_address_horizontal = @setting_address_horizontal, setting_address_vertical = @setting_address_vertical, setting_customer_address_horizontal = @setting_customer_address_horizontal, setting_customer_address_vertical = @setting_customer_address_vertical, setting_logo_horizontal = @setting_logo_horizontal, setting_logo_vertical = @setting_logo_vertical, setting_logo_size = @setting_logo_size, setting_logo_filename = @setting_logo_filename, setting_invoice_line_vertical = @setting_invoice_line_vertical, setting_unit = @setting_unit, setting_layout = @setting_layout where setting_id = @setting_id;";
 
-            connection.ExcutePreparedQuery(myAdministration, query, setttingData);
+            connection.ExecutePreparedQuery(myAdministration, query, settingData);
         }
     }
 }

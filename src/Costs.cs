@@ -129,27 +129,27 @@ namespace Zalvofen
             {
                 query = "update tblcost set cost_category = @cost_category, cost_description = @cost_description, cost_amount_exclusive_vat = @cost_amount_exclusive_vat, cost_vat_amount = @cost_vat_amount, cost_invoice_date = @cost_invoice_date, cost_payment_date = @cost_payment_date where cost_id = @cost_id;";
             }
-            new SQLConnect().ExcutePreparedQuery(myAdministration, query, costData);
+            new SQLConnect().ExecutePreparedQuery(myAdministration, query, costData);
         }
 
         public void ArchiveCost(string myAdministration, int myId)
         {
             string query = "update tblcost set cost_active = 0\r\n" +
             "            where cost_id = " + myId + ";";
-            new SQLConnect().ExcuteQuery(myAdministration, query);
+            new SQLConnect().ExecuteQuery(myAdministration, query);
         }
 
         public void RestoreCost(string myAdministration, int myId)
         {
             string query = "update tblcost set cost_active = 1\r\n" +
                         "            where cost_id = " + myId + ";";
-            new SQLConnect().ExcuteQuery(myAdministration, query);
+            new SQLConnect().ExecuteQuery(myAdministration, query);
         }
 
         public void DeleteCost(string myAdministration, int myId)
         {
             string query = "delete from tblcost where cost_id = " + myId + ";";
-            new SQLConnect().ExcuteQuery(myAdministration, query);
+            new SQLConnect().ExecuteQuery(myAdministration, query);
         }
     }
 }

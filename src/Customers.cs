@@ -122,27 +122,27 @@ namespace Zalvofen
                           "where customer_id = @customer_id" +
                           ";";
             }
-            new SQLConnect().ExcutePreparedQuery(myAdministration, sqlQuery, customerData);
+            new SQLConnect().ExecutePreparedQuery(myAdministration, sqlQuery, customerData);
         }
 
         public void ArchiveCustomer(string myAdministration, int myId)
         {
             string sqlQuery = @"update tblcustomer set customer_active = 0
             where customer_id = " + myId + ";";
-            new SQLConnect().ExcuteQuery(myAdministration, sqlQuery);
+            new SQLConnect().ExecuteQuery(myAdministration, sqlQuery);
         }
 
         public void RestoreCustomer(string myAdministration, int myId)
         {
             string sqlQuery = @"update tblcustomer set customer_active = 1
             where customer_id = " + myId + ";";
-            new SQLConnect().ExcuteQuery(myAdministration, sqlQuery);
+            new SQLConnect().ExecuteQuery(myAdministration, sqlQuery);
         }
 
         public void DeleteCustomer(string myAdministration, int myId)
         {
             string sqlQuery = "delete from tblcustomer where customer_id = " + myId + ";";
-            new SQLConnect().ExcuteQuery(myAdministration, sqlQuery);
+            new SQLConnect().ExecuteQuery(myAdministration, sqlQuery);
         }
     }
 }

@@ -236,11 +236,11 @@ namespace Zalvofen
             bool databaseOk = false;
             if (!File.Exists(myDatabase))
             {
-                string sqlResult = new SQLConnect().ExcuteQueries(myDatabase, GetDatabaseDDL());
+                string sqlResult = new SQLConnect().ExecuteQueries(myDatabase, GetDatabaseDDL());
                 if (sqlResult == "OK")
                 {
                     // if database is created, create the first data rows in the tables
-                    sqlResult = new SQLConnect().ExcuteQueries(myDatabase, FillAdministration(programVersion, databaseVersion));
+                    sqlResult = new SQLConnect().ExecuteQueries(myDatabase, FillAdministration(programVersion, databaseVersion));
                     if (sqlResult == "OK")
                     {
                         if (CheckDatabase(myDatabase))

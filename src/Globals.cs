@@ -9,9 +9,9 @@ namespace Zalvofen
 
         public static double pageWidth = 210;
         public static double pageHeight = 297;
-        public static double AddressFrameHeigth = 30;
+        public static double AddressFrameHeight = 30;
         public static double AddressFrameWidth = 70;
-        public static double ConceptFrameHeigth = 30;
+        public static double ConceptFrameHeight = 30;
         public static double ConceptFrameWidth = 70;
         public static double dateWidth = 24;
         public static double numberWidth = 16;

@@ -569,7 +569,7 @@ namespace Zalvofen
         {
             string SQL = @"update tblinvoice set invoice_active = 0
                     where invoice_id = " + myId + ";";
-            new SQLConnect().ExcuteQuery(myAdministration, SQL);
+            new SQLConnect().ExecuteQuery(myAdministration, SQL);
         }
 
         /// <summary> Method to restore invoice </summary>
@@ -579,7 +579,7 @@ namespace Zalvofen
         {
             string SQL = @"update tblinvoice set invoice_active = 1
                     where invoice_id = " + myId + ";";
-            new SQLConnect().ExcuteQuery(myAdministration, SQL);
+            new SQLConnect().ExecuteQuery(myAdministration, SQL);
         }
 
         /// <summary> Method to delete invoice </summary>
@@ -589,10 +589,10 @@ namespace Zalvofen
         {
             // Delete invoice details first, due to constraints.
             string SQL = "delete from tblinvoice_detail where invoice_detail_invoice_id = " + myId + ";";
-            new SQLConnect().ExcuteQuery(myAdministration, SQL);
+            new SQLConnect().ExecuteQuery(myAdministration, SQL);
 
             SQL = "delete from tblinvoice where invoice_id = " + myId + ";";
-            new SQLConnect().ExcuteQuery(myAdministration, SQL);
+            new SQLConnect().ExecuteQuery(myAdministration, SQL);
         }
 
         /// <summary> Method to add invoice item </summary>
@@ -601,7 +601,7 @@ namespace Zalvofen
         public void AddInvoiceItem(string myAdministration, int myId)
         {
             string SQL = "insert into tblinvoice_detail (invoice_detail_invoice_id) values(" + myId + ");";
-            new SQLConnect().ExcuteQuery(myAdministration, SQL);
+            new SQLConnect().ExecuteQuery(myAdministration, SQL);
         }
 
         /// <summary> Method to delete invoice item </summary>
@@ -610,7 +610,7 @@ namespace Zalvofen
         public void DeleteInvoiceItem(string myAdministration, int myId)
         {
             string SQL = "delete from tblinvoice_detail where invoice_detail_id = " + myId + ";";
-            new SQLConnect().ExcuteQuery(myAdministration, SQL);
+            new SQLConnect().ExecuteQuery(myAdministration, SQL);
         }
 
         /// <summary> Method to save invoice </summary>
@@ -629,12 +629,12 @@ namespace Zalvofen
             if (invoiceData[0] == "0") //not existing yet, so save in database
             {
                 SQL = @"insert into tblinvoice (invoice_date, invoice_customer_id, invoice_state_id, invoice_template_id) values ( @invoice_date, @invoice_customer_id, @invoice_state_id, @invoice_template_id);";
-                newId = new SQLConnect().ExcutePreparedQuery(myAdministration, SQL, invoiceData);
+                newId = new SQLConnect().ExecutePreparedQuery(myAdministration, SQL, invoiceData);
             }
             else
             {
                 SQL = @"update tblinvoice set invoice_date = @invoice_date, invoice_customer_id = @invoice_customer_id, invoice_state_id = @invoice_state_id, invoice_template_id = @invoice_template_id where invoice_id = @invoice_id;";
-                new SQLConnect().ExcutePreparedQuery(myAdministration, SQL, invoiceData);
+                new SQLConnect().ExecutePreparedQuery(myAdministration, SQL, invoiceData);
                 newId = System.Convert.ToInt32(invoiceData[0]);
             }
 
@@ -668,11 +668,11 @@ namespace Zalvofen
                                 invoice_setting_layout = (select setting_layout from tblsetting where setting_id = 1)
 
                                 where tblinvoice.invoice_id = " + newId + ";"; 
-                new SQLConnect().ExcuteQuery(myAdministration, SQL);
+                new SQLConnect().ExecuteQuery(myAdministration, SQL);
 
                 string invoiceNumber = GetNewInvoiceNumber(newId);
                 SQL = "update tblinvoice set invoice_number = '" + invoiceNumber.Replace("'", "''") + "' where tblinvoice.invoice_id = " + newId + ";";
-                new SQLConnect().ExcuteQuery(myAdministration, SQL);
+                new SQLConnect().ExecuteQuery(myAdministration, SQL);
             }
             return newId;
         }
@@ -729,7 +729,7 @@ namespace Zalvofen
                 }
             }
 
-            new SQLConnect().ExcutePreparedQuery(myAdministration, SQL, invoiceDetailData);
+            new SQLConnect().ExecutePreparedQuery(myAdministration, SQL, invoiceDetailData);
         }
 
         /// <summary> Method to copy invoice </summary>
@@ -752,7 +752,7 @@ namespace Zalvofen
             myArray.Add(templateId);
 
             string SQL = @"insert into tblinvoice (invoice_date, invoice_customer_id, invoice_template_id) values ( @invoice_date, @invoice_customer_id, @invoice_template_id);";
-            int newId = new SQLConnect().ExcutePreparedQuery(myAdministration, SQL, myArray);
+            int newId = new SQLConnect().ExecutePreparedQuery(myAdministration, SQL, myArray);
 
             DataTable invoiceDetailTable = new SQLConnect().SelectQuery(myAdministration, @"Select invoice_detail_item_date, invoice_detail_description,
                     invoice_detail_number, invoice_detail_amount, invoice_detail_total_amount,
@@ -772,7 +772,7 @@ namespace Zalvofen
                 myArray.Add(myRow["invoice_detail_vat"].ToString());
 
                 SQL = @"insert into tblinvoice_detail (invoice_detail_invoice_id, invoice_detail_item_date, invoice_detail_description, invoice_detail_number, invoice_detail_amount, invoice_detail_total_amount, invoice_detail_vat) values ( @invoice_detail_invoice_id,  @invoice_detail_item_date, @invoice_detail_description, @invoice_detail_number, @invoice_detail_amount, @invoice_detail_total_amount, @invoice_detail_vat);";
-                new SQLConnect().ExcutePreparedQuery(myAdministration, SQL, myArray);
+                new SQLConnect().ExecutePreparedQuery(myAdministration, SQL, myArray);
             }
         }
         #endregion

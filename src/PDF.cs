@@ -145,26 +145,26 @@ namespace Zalvofen
 			return dt;
 		}
 
-		private static string GetAministrationSignature()
+		private static string GetAdministrationSignature()
 		{
 			SQLConnect myCon = new SQLConnect();
 			string strQuery = "select administration_signature from tbladministration where administration_id = 1;";
 			return myCon.QueryField(Globals.currentDatabase, strQuery);
 		}
 
-		private static void AddAdministrationFrame(TextFrame muAdminFrame, DataTable mySettings, DataTable myProperties)
+		private static void AddAdministrationFrame(TextFrame myAdminFrame, DataTable mySettings, DataTable myProperties)
 		{
 			double dLeft = double.Parse(mySettings.Rows[0][5].ToString());
 			double dTop = double.Parse(mySettings.Rows[0][6].ToString());
 
-			muAdminFrame.Height = Unit.FromMillimeter(Globals.AddressFrameHeigth);
-			muAdminFrame.Width = Unit.FromMillimeter(Globals.AddressFrameWidth);
-			muAdminFrame.RelativeHorizontal = RelativeHorizontal.Page;
-			muAdminFrame.RelativeVertical = RelativeVertical.Page;
-			muAdminFrame.Top = Unit.FromMillimeter(dTop);
-			muAdminFrame.Left = Unit.FromMillimeter(dLeft);
+			myAdminFrame.Height = Unit.FromMillimeter(Globals.AddressFrameHeight);
+			myAdminFrame.Width = Unit.FromMillimeter(Globals.AddressFrameWidth);
+			myAdminFrame.RelativeHorizontal = RelativeHorizontal.Page;
+			myAdminFrame.RelativeVertical = RelativeVertical.Page;
+			myAdminFrame.Top = Unit.FromMillimeter(dTop);
+			myAdminFrame.Left = Unit.FromMillimeter(dLeft);
 
-			Paragraph Paragraph = muAdminFrame.AddParagraph();
+			Paragraph Paragraph = myAdminFrame.AddParagraph();
 			Paragraph.Format.LineSpacingRule = LineSpacingRule.Exactly;
 			Paragraph.Format.LineSpacing = 13;
 			Paragraph.AddText(myProperties.Rows[0][5].ToString());
@@ -200,7 +200,7 @@ namespace Zalvofen
 			double dLeft = double.Parse(mySettings.Rows[0][7].ToString());
 			double dTop = double.Parse(mySettings.Rows[0][8].ToString());
 
-			myCustFrame.Height = Unit.FromMillimeter(Globals.AddressFrameHeigth);
+			myCustFrame.Height = Unit.FromMillimeter(Globals.AddressFrameHeight);
 			myCustFrame.Width = Unit.FromMillimeter(Globals.AddressFrameWidth);
 			myCustFrame.RelativeHorizontal = RelativeHorizontal.Page;
 			myCustFrame.RelativeVertical = RelativeVertical.Page;
@@ -322,8 +322,8 @@ namespace Zalvofen
 			DataTable dtTotalAmounts = GetTotalAmounts(myId, actual);
 
 			//Add administration info frame
-			TextFrame muAdminFrame = MySection.AddTextFrame();
-			AddAdministrationFrame(muAdminFrame, dtSettings, dtProperties);
+			TextFrame myAdminFrame = MySection.AddTextFrame();
+			AddAdministrationFrame(myAdminFrame, dtSettings, dtProperties);
 
 			//Add customer info frame
 			TextFrame myCustFrame = MySection.AddTextFrame();
@@ -426,7 +426,7 @@ namespace Zalvofen
 				Paragraph.AddLineBreak();
 				Paragraph.AddLineBreak();
 				Paragraph.AddLineBreak();
-				Paragraph.AddText(GetAministrationSignature());
+				Paragraph.AddText(GetAdministrationSignature());
 				Paragraph.AddLineBreak();
 				Paragraph.AddLineBreak();
 				Paragraph.AddLineBreak();
@@ -437,8 +437,8 @@ namespace Zalvofen
 				MySection.AddPageBreak();
 
 				//Add administration info frame for attachment
-				TextFrame muAdminFrame2 = MySection.AddTextFrame();
-				AddAdministrationFrame(muAdminFrame2, dtSettings, dtProperties);
+				TextFrame myAdminFrame2 = MySection.AddTextFrame();
+				AddAdministrationFrame(myAdminFrame2, dtSettings, dtProperties);
 
 				//Add customer info frame for attachment
 				TextFrame myCustFrame2 = MySection.AddTextFrame();
@@ -462,7 +462,7 @@ namespace Zalvofen
 			if (iState < 2 || invoiceType > 0)
 			{
 				TextFrame myMainFrame = MySection.AddTextFrame();
-				myMainFrame.Height = Unit.FromMillimeter(Globals.ConceptFrameHeigth);
+				myMainFrame.Height = Unit.FromMillimeter(Globals.ConceptFrameHeight);
 				myMainFrame.Width = Unit.FromMillimeter(Globals.pageWidth - dAddressMarginLeft - dAddressMarginRight);
 				myMainFrame.RelativeHorizontal = RelativeHorizontal.Page;
 				myMainFrame.RelativeVertical = RelativeVertical.Page;

@@ -72,7 +72,7 @@ namespace Zalvofen
             paymentDetailData.Add(invoice_id.ToString());
             string SQL = @"update tblinvoice_payment set invoice_payment_date = @invoice_payment_date, invoice_payment_amount = @invoice_payment_amount, invoice_payment_remark = @invoice_payment_remark where invoice_payment_id = @invoice_payment_id;";
 
-            new SQLConnect().ExcutePreparedQuery(Globals.currentDatabase, SQL, paymentDetailData);
+            new SQLConnect().ExecutePreparedQuery(Globals.currentDatabase, SQL, paymentDetailData);
         }
         #endregion
 
@@ -92,7 +92,7 @@ namespace Zalvofen
         public void AddInvoicePayment(int myId)
         {
             string sqlQuery = "insert into tblinvoice_payment (invoice_payment_invoice_id, invoice_payment_date) values(" + myId + ", date('now'));";
-            new SQLConnect().ExcuteQuery(Globals.currentDatabase, sqlQuery);
+            new SQLConnect().ExecuteQuery(Globals.currentDatabase, sqlQuery);
         }
 
         /// <summary> Method to delete invoice payment </summary>
@@ -100,7 +100,7 @@ namespace Zalvofen
         public void DeleteInvoicePayment(int myId)
         {
             string SQL = "delete from tblinvoice_payment where invoice_payment_id = " + myId + ";";
-            new SQLConnect().ExcuteQuery(Globals.currentDatabase, SQL);
+            new SQLConnect().ExecuteQuery(Globals.currentDatabase, SQL);
         }
         #endregion
     }

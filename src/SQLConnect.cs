@@ -11,7 +11,7 @@ namespace Zalvofen
     {
         public const string logFile = "ZalvofenLog.txt";
 
-        public bool ExcuteQuery(string myAdministration, string myQuery)
+        public bool ExecuteQuery(string myAdministration, string myQuery)
         {
             bool error = true;
 
@@ -27,7 +27,7 @@ namespace Zalvofen
             }
             catch (Exception e)
             {
-                LogError(logFile, "Function ExcuteQuery:\n\n" + myQuery + "\n\n" + e.Message);
+                LogError(logFile, "Function ExecuteQuery:\n\n" + myQuery + "\n\n" + e.Message);
                 error = false;
             }
 
@@ -35,7 +35,7 @@ namespace Zalvofen
         }
 
         //Returns id when inserting.
-        public int ExcutePreparedQuery(string myAdministration, string myQuery, List<string> myData)
+        public int ExecutePreparedQuery(string myAdministration, string myQuery, List<string> myData)
         {
             int lastpk = 0;
             bool isUpdate;
@@ -83,13 +83,13 @@ namespace Zalvofen
             }
             catch (Exception e)
             {
-                LogError(logFile, "Function ExcuteQuery:\n\n" + myQuery + "\n\n" + e.Message);
+                LogError(logFile, "Function ExecuteQuery:\n\n" + myQuery + "\n\n" + e.Message);
             }
 
             return lastpk;
         }
 
-        public string ExcuteQueries(string myAdministration, List<string> myQueries)
+        public string ExecuteQueries(string myAdministration, List<string> myQueries)
         {
             string returnValue = "OK";
             int i = 0; //You can not use "i" outside the fully qualified scope.
@@ -111,7 +111,7 @@ namespace Zalvofen
             }
             catch (Exception e)
             {
-                LogError(logFile, "ExcuteQueries ExcuteQuery:\n\n" + myQueries[i] + "\n\n" + e.Message);
+                LogError(logFile, "ExecuteQueries ExecuteQuery:\n\n" + myQueries[i] + "\n\n" + e.Message);
                 returnValue = "Not OK";
             }
 

@@ -93,7 +93,7 @@ namespace Zalvofen
                         " where template_id = @template_id;";
             }
 
-            new SQLConnect().ExcutePreparedQuery(myAdministration, myQuery, templateData);
+            new SQLConnect().ExecutePreparedQuery(myAdministration, myQuery, templateData);
         }
 
         public void ArchiveTemplate(string myAdministration, int myId)
@@ -101,7 +101,7 @@ namespace Zalvofen
             string myQuery = "update tbltemplate set template_active = 0" +
             "\r\n            where template_id = " + myId.ToString() + ";";
 
-            new SQLConnect().ExcuteQuery(myAdministration, myQuery);
+            new SQLConnect().ExecuteQuery(myAdministration, myQuery);
         }
 
         public void RestoreTemplate(string myAdministration, int myId)
@@ -109,14 +109,14 @@ namespace Zalvofen
             string myQuery = "update tbltemplate set template_active = 1" +
             "\r\n            where template_id = " + myId.ToString() + ";";
 
-            new SQLConnect().ExcuteQuery(myAdministration, myQuery);
+            new SQLConnect().ExecuteQuery(myAdministration, myQuery);
         }
 
         public void DeleteTemplate(string myAdministration, int myId)
         {
             string myQuery = "delete from tbltemplate where template_id = " + myId.ToString() + ";";
 
-            new SQLConnect().ExcuteQuery(myAdministration, myQuery);
+            new SQLConnect().ExecuteQuery(myAdministration, myQuery);
         }
     }
 }

@@ -276,7 +276,7 @@ namespace Zalvofen
                 Text = "Zalvofen Factuur";
         }
 
-        private void AlignDataGridColomns(DataGridView myDgv, string myAlignment)
+        private void AlignDataGridColumns(DataGridView myDgv, string myAlignment)
         {
             // c = Center
             // l = left (default)
@@ -1216,7 +1216,7 @@ namespace Zalvofen
             DgvInvoicesEnableEdit();
             Button4.Enabled = false;
 
-            AlignDataGridColomns(DgvInvoices, "-crl");
+            AlignDataGridColumns(DgvInvoices, "-crl");
         }
 
         /// <summary>
@@ -1233,7 +1233,7 @@ namespace Zalvofen
             //
             SetButtonsAndScreen(13);
             ShowGrid(DgvReminder, new Invoices().GetSendInvoices(), true, false);
-            AlignDataGridColomns(DgvReminder, "-ccllrr");
+            AlignDataGridColumns(DgvReminder, "-ccllrr");
         }
 
         /// <summary>
@@ -1406,7 +1406,7 @@ namespace Zalvofen
             SetButtonsAndScreen(17);
             ShowGrid(DgvReminder, new Invoices().GetSendInvoices(), true, false);
             DgvInvoicesDisableEdit();
-            AlignDataGridColomns(DgvReminder, "-ccllrr");
+            AlignDataGridColumns(DgvReminder, "-ccllrr");
         }
         /// <summary>
         /// Scherm 'Rapport - Inkomende facturen' tonen
@@ -1421,7 +1421,7 @@ namespace Zalvofen
             //
             SetButtonsAndScreen(18);
             ShowGrid(DgvReports, new Reports().GetInvoiceReport(), false, false);
-            AlignDataGridColomns(DgvReports, "crrrrr");
+            AlignDataGridColumns(DgvReports, "crrrrr");
         }
         /// <summary>
         /// Scherm 'Rapport - Uitgaande facturen' tonen
@@ -1436,7 +1436,7 @@ namespace Zalvofen
             //
             SetButtonsAndScreen(19);
             ShowGrid(DgvReports, new Reports().GetCostReport(), false, false);
-            AlignDataGridColomns(DgvReports, "crrrrr");
+            AlignDataGridColumns(DgvReports, "crrrrr");
         }
         /// <summary>
         /// Scherm 'Rapport - Kasstroom details' tonen
@@ -1450,7 +1450,7 @@ namespace Zalvofen
             //
             SetButtonsAndScreen(20);
             ShowGrid(DgvReports, new Reports().GetCashflowReport(), false, false);
-            AlignDataGridColomns(DgvReports, "clrrr");
+            AlignDataGridColumns(DgvReports, "clrrr");
         }
         /// <summary>
         /// Scherm 'Rapport - Inkomsten details' tonen
@@ -1464,7 +1464,7 @@ namespace Zalvofen
             //
             SetButtonsAndScreen(21);
             ShowGrid(DgvReports, new Reports().GetDetailedCustomerInvoicesReport(), false, false);
-            AlignDataGridColomns(DgvReports, "lcrrr");
+            AlignDataGridColumns(DgvReports, "lcrrr");
 
         }
 
@@ -1480,7 +1480,7 @@ namespace Zalvofen
             //
             SetButtonsAndScreen(22);
             ShowGrid(DgvReports, new Reports().GetOpenCostsReport(), false, false);
-            AlignDataGridColomns(DgvReports, "clrrr");
+            AlignDataGridColumns(DgvReports, "clrrr");
         }
         /// <summary>
         /// Scherm 'Rapport - Omzet per maand' tonen
@@ -1494,7 +1494,7 @@ namespace Zalvofen
             //
             SetButtonsAndScreen(23);
             ShowGrid(DgvReports, new Reports().GetMonthlyInvoicesReport(), false, false);
-            AlignDataGridColomns(DgvReports, "cclrrrrrrrrrrrr");
+            AlignDataGridColumns(DgvReports, "cclrrrrrrrrrrrr");
         }
         /// <summary>
         /// Scherm 'Rapport - Omzet per kwartaal' tonen
@@ -1508,7 +1508,7 @@ namespace Zalvofen
             //
             SetButtonsAndScreen(24);
             ShowGrid(DgvReports, new Reports().GetQuarterlyInvoicesReport(), false, false);
-            AlignDataGridColomns(DgvReports, "cclrrrr");
+            AlignDataGridColumns(DgvReports, "cclrrrr");
         }
         /// <summary>
         /// Scherm 'Rapport - Omzet per jaar' tonen
@@ -1522,7 +1522,7 @@ namespace Zalvofen
             //
             SetButtonsAndScreen(25);
             ShowGrid(DgvReports, new Reports().GetYearlyInvoicesReport(), false, false);
-            AlignDataGridColomns(DgvReports, "cclr");
+            AlignDataGridColumns(DgvReports, "cclr");
         }
 
         /// <summary>

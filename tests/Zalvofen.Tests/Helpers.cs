@@ -26,7 +26,7 @@ namespace Zalvofen.Tests
 
         public static string Field(string query) => new SQLConnect().QueryField(Globals.currentDatabase, query);
 
-        public static void Sql(string query) => Assert.True(new SQLConnect().ExcuteQuery(Globals.currentDatabase, query));
+        public static void Sql(string query) => Assert.True(new SQLConnect().ExecuteQuery(Globals.currentDatabase, query));
 
         // Writes the PDF; Mono cannot hand it to a viewer (see README), so the file is the result.
         public static string Pdf(Action generate, string number)
