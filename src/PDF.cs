@@ -166,7 +166,7 @@ namespace Zalvofen
 
 			Paragraph Paragraph = myAdminFrame.AddParagraph();
 			Paragraph.Format.LineSpacingRule = LineSpacingRule.Exactly;
-			Paragraph.Format.LineSpacing = 13;
+			Paragraph.Format.LineSpacing = Constants.constLineSpacing;
 			Paragraph.AddText(myProperties.Rows[0][5].ToString());
 			Paragraph.AddLineBreak();
 			Paragraph.AddText(myProperties.Rows[0][6].ToString());
@@ -209,7 +209,7 @@ namespace Zalvofen
 
 			Paragraph Paragraph = myCustFrame.AddParagraph();
 			Paragraph.Format.LineSpacingRule = LineSpacingRule.Exactly;
-			Paragraph.Format.LineSpacing = 13;
+			Paragraph.Format.LineSpacing = Constants.constLineSpacing;
 			Paragraph.AddText(myProperties.Rows[0][13].ToString());
 			Paragraph.AddLineBreak();
 

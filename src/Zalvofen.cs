@@ -525,7 +525,7 @@ namespace Zalvofen
             {
                 if (!System.IO.File.Exists(FileSave.FileName))
                 {
-                    if (new Database().CreateDatabase(FileSave.FileName, "0.7", "0.2"))
+                    if (new Database().CreateDatabase(FileSave.FileName, Constants.constProgramVersion, Constants.constDatabaseVersion))
                     {
 
                         // Controleer of het aangemaakt bestand een juist Zalvofen formaat heeft
@@ -658,7 +658,7 @@ namespace Zalvofen
             if (buttonNumber == 16)
                 new Administration().SaveAdministration(Globals.currentDatabase, GridToStringList(DgvAdmin));
 
-            SetButtonsAndScreen(1);
+            SetButtonsAndScreen(Constants.constAdministration);
             ShowGrid(DgvAdmin, new Administration().GetAdministration(), true, true);
             Button6.Enabled = false;
         }
@@ -685,7 +685,7 @@ namespace Zalvofen
                 PDF.GenerateInvoice(1, false, 0);
             }
 
-            SetButtonsAndScreen(2);
+            SetButtonsAndScreen(Constants.constSettings);
             ShowGrid(DgvAdmin, new Administration().GetSettings(), true, true);
 
             DataGridViewComboBoxCell comboBoxUnit = new DataGridViewComboBoxCell();
@@ -734,7 +734,7 @@ namespace Zalvofen
                     }
                 }
             }
-            SetButtonsAndScreen(3);
+            SetButtonsAndScreen(Constants.constTemplates);
             ShowGrid(DgvAdmin, new Templates().GetTemplates(true), true, false);
         }
 
@@ -752,7 +752,7 @@ namespace Zalvofen
             int templateId = 0;
             DataTable recordSet = new DataTable();
 
-            SetButtonsAndScreen(4);
+            SetButtonsAndScreen(Constants.constTemplate);
             if (buttonNumber == 36)
             {
                 templateId = GetTemplateObjectIndex(sender, e);
@@ -800,7 +800,7 @@ namespace Zalvofen
                     }
                 }
             }
-            SetButtonsAndScreen(5);
+            SetButtonsAndScreen(Constants.constArchivedTemplates);
             ShowGrid(DgvAdmin, new Templates().GetTemplates(false), true, false);
         }
 
@@ -841,7 +841,7 @@ namespace Zalvofen
                     }
                 }
             }
-            SetButtonsAndScreen(6);
+            SetButtonsAndScreen(Constants.constCustomers);
             ShowGrid(DgvCustomers, new Customers().GetCustomers(true), true, false);
         }
 
@@ -874,7 +874,7 @@ namespace Zalvofen
 
             else
             {
-                SetButtonsAndScreen(7);
+                SetButtonsAndScreen(Constants.constCustomer);
                 ShowGrid(DgvCustomers, recordSet, true, true);
                 Button4.Enabled = false;
             }
@@ -913,7 +913,7 @@ namespace Zalvofen
                 }
             }
 
-            SetButtonsAndScreen(8);
+            SetButtonsAndScreen(Constants.constArchivedCustomers);
             ShowGrid(DgvCustomers, new Customers().GetCustomers(false), true, false);
 
         }
@@ -977,7 +977,7 @@ namespace Zalvofen
 
             // Scherm details tonen
             //
-            SetButtonsAndScreen(9);
+            SetButtonsAndScreen(Constants.constInvoices);
             ShowGrid(DgvInvoices, new Invoices().GetInvoices(true), true, false);
             DgvInvoicesDisableEdit();
 
@@ -1058,7 +1058,7 @@ namespace Zalvofen
                 CmbInvoiceState.SelectedIndexChanged -= CmbInvoiceState_SelectedIndexChanged;
                 CmbInvoiceTemplate.SelectedIndexChanged -= CmbInvoiceTemplate_SelectedIndexChanged;
 
-                SetButtonsAndScreen(10);
+                SetButtonsAndScreen(Constants.constInvoice);
                 Button4.Enabled = false;
 
                 // Invoice Header tonen
@@ -1159,7 +1159,7 @@ namespace Zalvofen
                 }
             }
 
-            SetButtonsAndScreen(11);
+            SetButtonsAndScreen(Constants.constArchivedInvoices);
             ShowGrid(DgvInvoices, new Invoices().GetInvoices(false), true, false);
 
         }
@@ -1210,7 +1210,7 @@ namespace Zalvofen
                 }
             }
 
-            SetButtonsAndScreen(12);
+            SetButtonsAndScreen(Constants.constInvoicePayments);
             ShowInvoiceHeader(myId);
             ShowGrid(DgvInvoices, new Payments().GetInvoicePayments(myId), true, false);
             DgvInvoicesEnableEdit();
@@ -1231,7 +1231,7 @@ namespace Zalvofen
 
             // Toon grid op scherm (behoud titel)
             //
-            SetButtonsAndScreen(13);
+            SetButtonsAndScreen(Constants.constInvoiceCorrection);
             ShowGrid(DgvReminder, new Invoices().GetSendInvoices(), true, false);
             AlignDataGridColumns(DgvReminder, "-ccllrr");
         }
@@ -1284,7 +1284,7 @@ namespace Zalvofen
             }
 
             // Scherm details tonen
-            SetButtonsAndScreen(14);
+            SetButtonsAndScreen(Constants.constCosts);
             ShowGrid(DgvCosts, new Costs().GetCosts(true), true, false);
         }
 
@@ -1319,7 +1319,7 @@ namespace Zalvofen
 
             else
             {
-                SetButtonsAndScreen(15);
+                SetButtonsAndScreen(Constants.constCost);
                 ShowGrid(DgvCosts, recordSet, true, true);
                 Button4.Enabled = false;
             }
@@ -1363,7 +1363,7 @@ namespace Zalvofen
                 }
             }
 
-            SetButtonsAndScreen(16);
+            SetButtonsAndScreen(Constants.constArchivedCosts);
             ShowGrid(DgvCosts, new Costs().GetCosts(false), true, false);
         }
         /// <summary>
@@ -1403,7 +1403,7 @@ namespace Zalvofen
 
             // Toon grid op scherm (behoud titel)
             //
-            SetButtonsAndScreen(17);
+            SetButtonsAndScreen(Constants.constSommations);
             ShowGrid(DgvReminder, new Invoices().GetSendInvoices(), true, false);
             DgvInvoicesDisableEdit();
             AlignDataGridColumns(DgvReminder, "-ccllrr");
@@ -1419,7 +1419,7 @@ namespace Zalvofen
         {
             // Toon rapportage provided by a View, for performance reasons
             //
-            SetButtonsAndScreen(18);
+            SetButtonsAndScreen(Constants.constReport1);
             ShowGrid(DgvReports, new Reports().GetInvoiceReport(), false, false);
             AlignDataGridColumns(DgvReports, "crrrrr");
         }
@@ -1434,7 +1434,7 @@ namespace Zalvofen
         {
             // Toon rapportage provided by a View, for performance reasons
             //
-            SetButtonsAndScreen(19);
+            SetButtonsAndScreen(Constants.constReport2);
             ShowGrid(DgvReports, new Reports().GetCostReport(), false, false);
             AlignDataGridColumns(DgvReports, "crrrrr");
         }
@@ -1448,7 +1448,7 @@ namespace Zalvofen
         {
             // Toon rapportage provided by a View, for performance reasons
             //
-            SetButtonsAndScreen(20);
+            SetButtonsAndScreen(Constants.constReport3);
             ShowGrid(DgvReports, new Reports().GetCashflowReport(), false, false);
             AlignDataGridColumns(DgvReports, "clrrr");
         }
@@ -1462,7 +1462,7 @@ namespace Zalvofen
         {
             // Toon rapportage provided by a View, for performance reasons
             //
-            SetButtonsAndScreen(21);
+            SetButtonsAndScreen(Constants.constReport4);
             ShowGrid(DgvReports, new Reports().GetDetailedCustomerInvoicesReport(), false, false);
             AlignDataGridColumns(DgvReports, "lcrrr");
 
@@ -1478,7 +1478,7 @@ namespace Zalvofen
         {
             // Toon rapportage provided by a View, for performance reasons
             //
-            SetButtonsAndScreen(22);
+            SetButtonsAndScreen(Constants.constReport5);
             ShowGrid(DgvReports, new Reports().GetOpenCostsReport(), false, false);
             AlignDataGridColumns(DgvReports, "clrrr");
         }
@@ -1492,7 +1492,7 @@ namespace Zalvofen
         {
             // Toon rapportage provided by a View, for performance reasons
             //
-            SetButtonsAndScreen(23);
+            SetButtonsAndScreen(Constants.constReport6);
             ShowGrid(DgvReports, new Reports().GetMonthlyInvoicesReport(), false, false);
             AlignDataGridColumns(DgvReports, "cclrrrrrrrrrrrr");
         }
@@ -1506,7 +1506,7 @@ namespace Zalvofen
         {
             // Toon rapportage provided by a View, for performance reasons
             //
-            SetButtonsAndScreen(24);
+            SetButtonsAndScreen(Constants.constReport7);
             ShowGrid(DgvReports, new Reports().GetQuarterlyInvoicesReport(), false, false);
             AlignDataGridColumns(DgvReports, "cclrrrr");
         }
@@ -1520,7 +1520,7 @@ namespace Zalvofen
         {
             // Toon rapportage provided by a View, for performance reasons
             //
-            SetButtonsAndScreen(25);
+            SetButtonsAndScreen(Constants.constReport8);
             ShowGrid(DgvReports, new Reports().GetYearlyInvoicesReport(), false, false);
             AlignDataGridColumns(DgvReports, "cclr");
         }
@@ -2339,7 +2339,7 @@ namespace Zalvofen
         {
             // Show save button when value is changed
             //
-            if (Globals.currentScreen == 1 || Globals.currentScreen == 2 || Globals.currentScreen == 4)
+            if (Globals.currentScreen == Constants.constAdministration || Globals.currentScreen == Constants.constSettings || Globals.currentScreen == Constants.constTemplate)
                 EnableButton6();
         }
 
@@ -2349,7 +2349,7 @@ namespace Zalvofen
         {
             // Show save button when value is changed
             //
-            if (Globals.currentScreen == 7)
+            if (Globals.currentScreen == Constants.constCustomer)
                 EnableButton4();
 
         }
@@ -2360,7 +2360,7 @@ namespace Zalvofen
         {
             // Show save button when value is changed
             //
-            if (Globals.currentScreen == 15)
+            if (Globals.currentScreen == Constants.constCost)
                 EnableButton4();
         }
 
@@ -2369,10 +2369,10 @@ namespace Zalvofen
 
             // Show save button when value is changed
             //
-            if (Globals.currentScreen == 12)
+            if (Globals.currentScreen == Constants.constInvoicePayments)
                 EnableButton4();
 
-            if (Globals.currentScreen == 10)
+            if (Globals.currentScreen == Constants.constInvoice)
                 EnableButton4();
         }
 
@@ -2554,7 +2554,7 @@ namespace Zalvofen
 
         private void DgvAdmin_RowHeaderMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (Globals.currentScreen == 3)
+            if (Globals.currentScreen == Constants.constTemplates)
             {
                 ShowScreen04(sender, e, 36);
             }
@@ -2562,7 +2562,7 @@ namespace Zalvofen
 
         private void DgvCustomers_RowHeaderMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (Globals.currentScreen == 6)
+            if (Globals.currentScreen == Constants.constCustomers)
             {
                 ShowScreen07(sender, e, 64);
             }
@@ -2570,14 +2570,14 @@ namespace Zalvofen
 
         private void DgvInvoices_RowHeaderMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (Globals.currentScreen == 9)
+            if (Globals.currentScreen == Constants.constInvoices)
             {
                 ShowScreen10(sender, e, 94);
             }
         }
         private void DgvCosts_RowHeaderMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (Globals.currentScreen == 14)
+            if (Globals.currentScreen == Constants.constCosts)
             {
                 ShowScreen15(sender, e, 144);
             }
