@@ -17,7 +17,7 @@ namespace Zalvofen.Tests
         {
             Thread.CurrentThread.CurrentCulture = new CultureInfo("nl-NL");
             Thread.CurrentThread.CurrentUICulture = new CultureInfo("nl-NL");
-            string path = Path.Combine(Path.GetTempPath(), "zalvofen-" + Guid.NewGuid().ToString("N") + ".zlv");
+            string path = Path.Combine(Path.GetTempPath(), "zalvofen-" + Guid.NewGuid().ToString("N") + ".bdb");
             Assert.True(new Database().CreateDatabase(path, Constants.constProgramVersion, Constants.constDatabaseVersion));
             Globals.currentDatabase = path;
             Globals.invoiceId = 0;
