@@ -634,61 +634,61 @@ namespace Zalvofen
 			MySection.AddParagraph();
 			MySection.AddParagraph();
 
-			Table table3;
+			Table totalsTable;
 			if (dtTotalAmounts.Rows.Count > 0)
             {
-				table3 = MySection.AddTable();
+				totalsTable = MySection.AddTable();
 				if (iLayoutId == 1)
 				{
-					table3.Borders.Width = 0;
+					totalsTable.Borders.Width = 0;
 				}
 				else
 				{
-					table3.Borders.Width = 0.25;
-					table3.Borders.Left.Width = 0.25;
-					table3.Borders.Right.Width = 0.25;
+					totalsTable.Borders.Width = 0.25;
+					totalsTable.Borders.Left.Width = 0.25;
+					totalsTable.Borders.Right.Width = 0.25;
 				}
-				table3.Rows.LeftIndent = 0;
+				totalsTable.Rows.LeftIndent = 0;
 
-				Column col3;
+				Column totalsColumn;
                 if(iUnitsId == 1)
 				{
-					col3 = table3.AddColumn(Unit.FromMillimeter(Globals.dateWidth));
-					table3.AddColumn(Unit.FromMillimeter(dDescCell + Globals.vatWidth));
-					table3.AddColumn(Unit.FromMillimeter(Globals.totalWidth));
+					totalsColumn = totalsTable.AddColumn(Unit.FromMillimeter(Globals.dateWidth));
+					totalsTable.AddColumn(Unit.FromMillimeter(dDescCell + Globals.vatWidth));
+					totalsTable.AddColumn(Unit.FromMillimeter(Globals.totalWidth));
 
 				}
                 else
                 {
-					col3 = table3.AddColumn(Unit.FromMillimeter(Globals.dateWidth + Globals.numberWidth));
-					table3.AddColumn(Unit.FromMillimeter(dDescCell + Globals.vatWidth + Globals.amountWidth));
-					table3.AddColumn(Unit.FromMillimeter(Globals.totalWidth));
+					totalsColumn = totalsTable.AddColumn(Unit.FromMillimeter(Globals.dateWidth + Globals.numberWidth));
+					totalsTable.AddColumn(Unit.FromMillimeter(dDescCell + Globals.vatWidth + Globals.amountWidth));
+					totalsTable.AddColumn(Unit.FromMillimeter(Globals.totalWidth));
 				}
-				col3.Format.Alignment = ParagraphAlignment.Right;
+				totalsColumn.Format.Alignment = ParagraphAlignment.Right;
 
-				Row bottomrow3 = table3.AddRow();
+				Row totalsRow = totalsTable.AddRow();
 				if(iLayoutId != 1)
 				{ 
-					bottomrow3.Cells[0].Borders.Width = 0;
-					bottomrow3.Borders.Left.Width = 0;
+					totalsRow.Cells[0].Borders.Width = 0;
+					totalsRow.Borders.Left.Width = 0;
 				}
-				bottomrow3.Cells[1].AddParagraph("Bedrag exclusief btw");
-				bottomrow3.Cells[2].Format.Alignment = ParagraphAlignment.Right;
-				bottomrow3.Cells[2].AddParagraph(Conversions.LongToStringDecimal(Convert.ToInt64(dtTotalAmounts.Rows[0].ItemArray[1]), 2));
+				totalsRow.Cells[1].AddParagraph("Bedrag exclusief btw");
+				totalsRow.Cells[2].Format.Alignment = ParagraphAlignment.Right;
+				totalsRow.Cells[2].AddParagraph(Conversions.LongToStringDecimal(Convert.ToInt64(dtTotalAmounts.Rows[0].ItemArray[1]), 2));
 				if (iLayoutId == 1)
 				{
-					bottomrow3.Cells[2].Borders.Top.Width = 1;
-					bottomrow3.Cells[2].Borders.Top.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
+					totalsRow.Cells[2].Borders.Top.Width = 1;
+					totalsRow.Cells[2].Borders.Top.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
 				}
-				bottomrow3 = table3.AddRow();
+				totalsRow = totalsTable.AddRow();
 				if (iLayoutId != 1)
 				{
-					bottomrow3.Cells[0].Borders.Width = 0;
-					bottomrow3.Borders.Left.Width = 0;
+					totalsRow.Cells[0].Borders.Width = 0;
+					totalsRow.Borders.Left.Width = 0;
 				}
-				bottomrow3.Cells[1].AddParagraph("Btw totaal");
-				bottomrow3.Cells[2].Format.Alignment = ParagraphAlignment.Right;
-				bottomrow3.Cells[2].AddParagraph(Conversions.LongToStringDecimal(Convert.ToInt64(dtTotalAmounts.Rows[0].ItemArray[2]), 2));
+				totalsRow.Cells[1].AddParagraph("Btw totaal");
+				totalsRow.Cells[2].Format.Alignment = ParagraphAlignment.Right;
+				totalsRow.Cells[2].AddParagraph(Conversions.LongToStringDecimal(Convert.ToInt64(dtTotalAmounts.Rows[0].ItemArray[2]), 2));
 				
 			}
 
@@ -696,62 +696,62 @@ namespace Zalvofen
 			MySection.AddParagraph();
 			MySection.AddParagraph();
 
-			Table table2;
+			Table amountDueTable;
 			if (dtTotalAmounts.Rows.Count > 0)
             {
-				table2 = MySection.AddTable();
+				amountDueTable = MySection.AddTable();
 				if (iLayoutId == 1)
 				{
-					table2.Borders.Width = 0;
+					amountDueTable.Borders.Width = 0;
 				}
 				else
 				{
-					table2.Borders.Width = 0.25;
-					table2.Borders.Left.Width = 0.25;
-					table2.Borders.Right.Width = 0.25;
+					amountDueTable.Borders.Width = 0.25;
+					amountDueTable.Borders.Left.Width = 0.25;
+					amountDueTable.Borders.Right.Width = 0.25;
 				}
-				table2.Rows.LeftIndent = 0;
+				amountDueTable.Rows.LeftIndent = 0;
 
-				Column col2;
+				Column amountDueColumn;
 
 				if (iUnitsId == 1)
 				{
-					col2 = table2.AddColumn(Unit.FromMillimeter(Globals.dateWidth));
-					table2.AddColumn(Unit.FromMillimeter(dDescCell + Globals.vatWidth));
-					table2.AddColumn(Unit.FromMillimeter(Globals.totalWidth));
+					amountDueColumn = amountDueTable.AddColumn(Unit.FromMillimeter(Globals.dateWidth));
+					amountDueTable.AddColumn(Unit.FromMillimeter(dDescCell + Globals.vatWidth));
+					amountDueTable.AddColumn(Unit.FromMillimeter(Globals.totalWidth));
 
 				}
 				else
 				{
-					col2 = table2.AddColumn(Unit.FromMillimeter(Globals.dateWidth + Globals.numberWidth));
-					table2.AddColumn(Unit.FromMillimeter(dDescCell + Globals.vatWidth + Globals.amountWidth));
-					table2.AddColumn(Unit.FromMillimeter(Globals.totalWidth));
+					amountDueColumn = amountDueTable.AddColumn(Unit.FromMillimeter(Globals.dateWidth + Globals.numberWidth));
+					amountDueTable.AddColumn(Unit.FromMillimeter(dDescCell + Globals.vatWidth + Globals.amountWidth));
+					amountDueTable.AddColumn(Unit.FromMillimeter(Globals.totalWidth));
 				}
-				col2.Format.Alignment = ParagraphAlignment.Right;
+				amountDueColumn.Format.Alignment = ParagraphAlignment.Right;
 
-				Row bottomrow2 = table2.AddRow();
+				Row amountDueRow = amountDueTable.AddRow();
 				if (iLayoutId != 1)
 				{
-					bottomrow2.Cells[0].Borders.Width = 0;
-					bottomrow2.Borders.Left.Width = 0;
+					amountDueRow.Cells[0].Borders.Width = 0;
+					amountDueRow.Borders.Left.Width = 0;
 				}
 				else
 				{
-					bottomrow2.Cells[2].Borders.Top.Width = 1;
+					amountDueRow.Cells[2].Borders.Top.Width = 1;
 				}
-				bottomrow2.Cells[1].AddParagraph("Te betalen");
+				amountDueRow.Cells[1].AddParagraph("Te betalen");
 
 				//if actual (final page) show the right amounts otherwise show sample amounts
 				if (actual == true)
 				{
 					long dTotalAmount = Convert.ToInt64(dtTotalAmounts.Rows[0].ItemArray[1]) + Convert.ToInt64(dtTotalAmounts.Rows[0].ItemArray[2]);
-					bottomrow2.Cells[2].AddParagraph(Conversions.LongToStringDecimal(dTotalAmount, 2));
+					amountDueRow.Cells[2].AddParagraph(Conversions.LongToStringDecimal(dTotalAmount, 2));
 				}
 				else
 				{
-					bottomrow2.Cells[2].AddParagraph("1059,36");
+					amountDueRow.Cells[2].AddParagraph("1059,36");
 				}
-				bottomrow2.Cells[2].Format.Alignment = ParagraphAlignment.Right;
+				amountDueRow.Cells[2].Format.Alignment = ParagraphAlignment.Right;
 			}
 
 			//Show vatpercentages at page end
@@ -763,26 +763,26 @@ namespace Zalvofen
 				{
 					MySection.AddParagraph();
 					MySection.AddParagraph();
-					Table table4 = MySection.AddTable();
+					Table vatTable = MySection.AddTable();
 					if (iLayoutId == 1)
 					{
-						table4.Borders.Width = 0;
+						vatTable.Borders.Width = 0;
 					}
 					else
 					{
-						table4.Borders.Width = 0.25;
-						table4.Borders.Left.Width = 0.5;
-						table4.Borders.Right.Width = 0.5;
+						vatTable.Borders.Width = 0.25;
+						vatTable.Borders.Left.Width = 0.5;
+						vatTable.Borders.Right.Width = 0.5;
 					}
-					table4.Rows.LeftIndent = 0;
+					vatTable.Rows.LeftIndent = 0;
 
-					Column col4 = table4.AddColumn(Unit.FromMillimeter(Globals.vatWidth));
-					col4.Format.Alignment = ParagraphAlignment.Center;
-					col4 = table4.AddColumn(Unit.FromMillimeter(Globals.amountWidth));
-					col4.Format.Alignment = ParagraphAlignment.Right;
-					col4 = table4.AddColumn(Unit.FromMillimeter(Globals.totalWidth));
-					col4.Format.Alignment = ParagraphAlignment.Right;
-					Row head = table4.AddRow();
+					Column vatColumn = vatTable.AddColumn(Unit.FromMillimeter(Globals.vatWidth));
+					vatColumn.Format.Alignment = ParagraphAlignment.Center;
+					vatColumn = vatTable.AddColumn(Unit.FromMillimeter(Globals.amountWidth));
+					vatColumn.Format.Alignment = ParagraphAlignment.Right;
+					vatColumn = vatTable.AddColumn(Unit.FromMillimeter(Globals.totalWidth));
+					vatColumn.Format.Alignment = ParagraphAlignment.Right;
+					Row head = vatTable.AddRow();
 					head.HeadingFormat = true;
 					head.Format.Alignment = ParagraphAlignment.Center;
 					head.Format.Font.Bold = true;
@@ -803,7 +803,7 @@ namespace Zalvofen
 
 					foreach (DataRow dr in dtVATAmounts.Rows)
 					{
-						head = table4.AddRow();
+						head = vatTable.AddRow();
 						head.Cells[0].AddParagraph(Conversions.TrimLongToStringDecimal(Convert.ToInt64(dr[1]), 2));
 						head.Cells[1].AddParagraph(Conversions.LongToStringDecimal(Convert.ToInt64(dr[2]), 2));
 						head.Cells[2].AddParagraph(Conversions.LongToStringDecimal(Convert.ToInt64(dr[3]), 2));
