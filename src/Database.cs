@@ -154,7 +154,7 @@ namespace Zalvofen
                 }
                 if (databaseDDL[i, 5] != string.Empty)
                 {
-                    if (databaseDDL[i, 2] == "BIGINT")
+                    if (databaseDDL[i, 2] == "BIGINT" || databaseDDL[i, 5].StartsWith("'"))
                     {
                         newTable = newTable + " DEFAULT " + databaseDDL[i, 5];
                     }

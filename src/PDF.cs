@@ -506,7 +506,7 @@ namespace Zalvofen
 			}
 
 			//Add section with invoice number and date
-			MySection.AddParagraph();
+			paragraph = MySection.AddParagraph();
 			paragraph.Style = "Reference";
 			paragraph.AddText("Factuurnummer: " + dtProperties.Rows[0][0].ToString());
 			paragraph.AddTab();

@@ -16,7 +16,7 @@ namespace Zalvofen
              sum(total_vat_amount) as vat_amount,
              sum(total_invoice_amount + total_vat_amount) as total_amount,
              sum(invoice_payment_amount) as  payment_amount,
-             sum(total_invoice_amount + total_vat_amount) - sum(invoice_payment_amount) as open_amount
+             sum(total_invoice_amount + total_vat_amount) - ifnull(sum(invoice_payment_amount), 0) as open_amount
              
              from v_vat_total_amounts
              left join v_invoice_payments on invoice_detail_invoice_id = invoice_payment_invoice_id

@@ -28,6 +28,7 @@ namespace Zalvofen
             catch (Exception e)
             {
                 LogError(logFile, "Function ExecuteQuery:\n\n" + myQuery + "\n\n" + e.Message);
+                MessageBox.Show("Er is een fout opgetreden bij het opslaan in de administratie.\nDe wijziging is niet opgeslagen.", "Foutmelding", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 error = false;
             }
 
@@ -84,6 +85,7 @@ namespace Zalvofen
             catch (Exception e)
             {
                 LogError(logFile, "Function ExecuteQuery:\n\n" + myQuery + "\n\n" + e.Message);
+                MessageBox.Show("Er is een fout opgetreden bij het opslaan in de administratie.\nDe wijziging is niet opgeslagen.", "Foutmelding", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             return lastpk;
@@ -100,18 +102,20 @@ namespace Zalvofen
                 {
                     SQLiteCommand sqlite_cmd = new SQLiteCommand();
                     conn.Open();
+                    SQLiteTransaction transaction = conn.BeginTransaction();
 
                     for (i = 0; i < myQueries.Count; i++)
                     {
-                        sqlite_cmd = new SQLiteCommand(myQueries[i], conn);
+                        sqlite_cmd = new SQLiteCommand(myQueries[i], conn, transaction);
                         sqlite_cmd.ExecuteNonQuery();
                     }
+                    transaction.Commit();
                     conn.Close();
                 }
             }
             catch (Exception e)
             {
-                LogError(logFile, "ExecuteQueries ExecuteQuery:\n\n" + myQueries[i] + "\n\n" + e.Message);
+                LogError(logFile, "ExecuteQueries ExecuteQuery:\n\n" + myQueries.ElementAtOrDefault(i) + "\n\n" + e.Message);
                 returnValue = "Not OK";
             }
 

@@ -498,16 +498,18 @@ namespace Zalvofen
 
         private void DgvAdmin_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if ((e.ColumnIndex == 2) & (e.RowIndex == 12))
+            if ((Globals.currentScreen == Constants.constSettings) & (e.ColumnIndex == 2) & (e.RowIndex == 12))
             {
                 try
                 {
-                    OpenFileDialog dlg = new OpenFileDialog();
-                    dlg.Filter = "Afbeeldingen (*.jpg, *.jpeg, *.bmp, *.tiff, *.png) | *.jpg; *.jpeg; *.bmp; *.tiff; *.png";
-                    if (dlg.ShowDialog() == DialogResult.OK)
+                    using (OpenFileDialog dlg = new OpenFileDialog())
                     {
-                        DgvAdmin[e.ColumnIndex, e.RowIndex].Value = dlg.FileName;
-                        DgvAdmin.CurrentCell = DgvAdmin.Rows[11].Cells[2];
+                        dlg.Filter = "Afbeeldingen (*.jpg, *.jpeg, *.bmp, *.tiff, *.png) | *.jpg; *.jpeg; *.bmp; *.tiff; *.png";
+                        if (dlg.ShowDialog() == DialogResult.OK)
+                        {
+                            DgvAdmin[e.ColumnIndex, e.RowIndex].Value = dlg.FileName;
+                            DgvAdmin.CurrentCell = DgvAdmin.Rows[11].Cells[2];
+                        }
                     }
                 }
                 catch

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using Xunit;
 
@@ -17,6 +18,14 @@ namespace Zalvofen.Tests
             Assert.Equal("3", Admin.Field("select count(*) from sqlite_master where type = 'view' and name in ('v_vat_amounts', 'v_vat_total_amounts', 'v_invoice_payments');"));
             Assert.Equal("0.2", Admin.Field("select version_database from tblversion;"));
             Assert.False(new Database().CreateDatabase(file, "0.7", "0.2"));
+
+            // a new invoice line has an empty date
+            new Invoices().AddInvoiceItem(file, 1);
+            Assert.Equal("''", Admin.Field("select quote(invoice_detail_item_date) from tblinvoice_detail;"));
+
+            // a batch that fails halfway leaves the administration as it was
+            Assert.Equal("Not OK", new SQLConnect().ExecuteQueries(file, new List<string> { "delete from tblstate;", "insert into tblnone values (1);" }));
+            Assert.Equal("3", Admin.Field("select count(*) from tblstate;"));
         }
 
         [Fact]

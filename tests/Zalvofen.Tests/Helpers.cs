@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -112,6 +114,23 @@ namespace Zalvofen.Tests
         }
 
         public string Cell(string grid, int row, int column) => Grid(grid).Rows[row].Cells[column].FormattedValue.ToString();
+
+        // Runs the action and closes each dialog or message box it opens; returns their titles
+        public List<string> Dialogs(Action action)
+        {
+            var titles = new List<string>();
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                        if (f.Modal) { titles.Add(f.Text); f.Close(); }
+                };
+                timer.Start();
+                action();
+            }
+            return titles;
+        }
 
         public void Dispose()
         {

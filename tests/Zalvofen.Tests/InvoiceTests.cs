@@ -102,7 +102,7 @@ namespace Zalvofen.Tests
                 // the company changes later; the sent invoice keeps what it was sent with
                 Admin.Sql("update tbladministration set administration_name = 'Dekkers Fietsen';");
                 string text = Admin.Pdf(() => w.Press("ButtonPDF"), "2024-0001");
-                Assert.Contains("Factuurnummer: 2024-0001", text);
+                Assert.Matches(@"Factuurnummer: 2024-0001 +Factuurdatum: 15-3-2024\n +Datum", text);
                 Assert.Contains("Rijwielhandel Dekkers", text);
                 Assert.Contains("Janssen Graafwerken B.V.", text);
                 Assert.Matches(@"Te betalen\s+313,40", text);

@@ -42,6 +42,13 @@ namespace Zalvofen.Tests
                 w.Select("DgvAdmin", 0);
                 w.Press(7);
                 Assert.Equal("0", Admin.Field("select count(*) from tbltemplate;"));
+
+                // a save that the database refuses is reported, not passed over
+                Admin.Sql("create trigger refuse before insert on tbltemplate begin select raise(abort, 'database is locked'); end;");
+                w.Press(3);
+                w.Press(7);
+                w.Type("DgvAdmin", "Nieuw");
+                Assert.Equal(new[] { "Foutmelding" }, w.Dialogs(() => w.Press(6)));
             }
         }
 

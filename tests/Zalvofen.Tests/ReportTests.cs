@@ -55,6 +55,11 @@ namespace Zalvofen.Tests
                 w.Press(8);
                 Assert.Equal(new[] { "2024|9|Bedrag|10,00", "2024|9|Btw|0,90", "2024|9|Totaal|10,90",
                                      "2024|21|Bedrag|350,00", "2024|21|Btw|73,50", "2024|21|Totaal|423,50" }, Rows(w));
+
+                // a year without any payment is open for its whole total
+                SentInvoice("2023-11-01", new[] { "1-11-2023", "Bel", "21", "100" });
+                w.Press(1);
+                Assert.Equal("2023|100,00|21,00|121,00||121,00", Rows(w)[0]);
             }
         }
     }

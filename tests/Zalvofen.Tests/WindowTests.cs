@@ -71,8 +71,14 @@ namespace Zalvofen.Tests
         {
             using (var w = new Window())
             {
+                // The logo cell opens its file dialog on the lay-out screen, not on a long template list.
+                for (int i = 1; i <= 13; i++) Admin.Sql("insert into tbltemplate (template_name) values ('Sjabloon " + i + "');");
+                var logoCell = new DataGridViewCellEventArgs(2, 12);
                 w.Tab(0);
+                w.Press(3);
+                Assert.Empty(w.Dialogs(() => w.Call("DgvAdmin_CellClick", null, logoCell)));
                 w.Press(2);
+                Assert.Single(w.Dialogs(() => w.Call("DgvAdmin_CellClick", null, logoCell)));
                 Assert.IsType<DataGridViewComboBoxCell>(w.Grid("DgvAdmin").Rows[14].Cells[2]);
                 Assert.IsType<DataGridViewComboBoxCell>(w.Grid("DgvAdmin").Rows[15].Cells[2]);
 
