@@ -163,6 +163,7 @@ namespace Zalvofen
 			myAdminFrame.RelativeVertical = RelativeVertical.Page;
 			myAdminFrame.Top = Unit.FromMillimeter(dTop);
 			myAdminFrame.Left = Unit.FromMillimeter(dLeft);
+			myAdminFrame.WrapFormat.DistanceLeft = Unit.FromMillimeter(dLeft);
 
 			Paragraph Paragraph = myAdminFrame.AddParagraph();
 			Paragraph.Format.LineSpacingRule = LineSpacingRule.Exactly;
@@ -206,6 +207,7 @@ namespace Zalvofen
 			myCustFrame.RelativeVertical = RelativeVertical.Page;
 			myCustFrame.Top = Unit.FromMillimeter(dTop);
 			myCustFrame.Left = Unit.FromMillimeter(dLeft);
+			myCustFrame.WrapFormat.DistanceLeft = Unit.FromMillimeter(dLeft);
 
 			Paragraph Paragraph = myCustFrame.AddParagraph();
 			Paragraph.Format.LineSpacingRule = LineSpacingRule.Exactly;
@@ -315,6 +317,7 @@ namespace Zalvofen
 				image.RelativeHorizontal = RelativeHorizontal.Page;
 				image.Top = Unit.FromMillimeter(dLogoMarginTop);
 				image.Left = Unit.FromMillimeter(dLogoMarginLeft);
+				image.WrapFormat.DistanceLeft = Unit.FromMillimeter(dLogoMarginLeft);
 				image.WrapFormat.Style = WrapStyle.None;
 			}
 
@@ -454,6 +457,7 @@ namespace Zalvofen
 					image.RelativeHorizontal = RelativeHorizontal.Page;
 					image.Top = Unit.FromMillimeter(dLogoMarginTop);
 					image.Left = Unit.FromMillimeter(dLogoMarginLeft);
+					image.WrapFormat.DistanceLeft = Unit.FromMillimeter(dLogoMarginLeft);
 					image.WrapFormat.Style = WrapStyle.None;
 				}
 			}

@@ -104,7 +104,8 @@ namespace Zalvofen.Tests
                 string text = Admin.Pdf(() => w.Press("ButtonPDF"), "2024-0001");
                 Assert.Matches(@"Factuurnummer: 2024-0001 +Factuurdatum: 15-3-2024\n +Datum", text);
                 Assert.Contains("Rijwielhandel Dekkers", text);
-                Assert.Contains("Janssen Graafwerken B.V.", text);
+                // the customer's address stands where the lay-out puts it (Klantadres horizontaal 100), not over the company's
+                Assert.Matches(@"\n {30,}Janssen Graafwerken B\.V\.\n", text);
                 Assert.Matches(@"Te betalen\s+313,40", text);
                 Assert.Matches(@"21\s+250,00\s+52,50", text);
                 Assert.DoesNotContain("Concept", text);
