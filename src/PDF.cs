@@ -298,8 +298,8 @@ namespace Zalvofen
 				myFrame.WrapFormat.Style = WrapStyle.None;
 				myFrame.WrapFormat.DistanceLeft = Unit.FromMillimeter(dAddressMarginLeft);
 				myFrame.WrapFormat.DistanceTop = Unit.FromMillimeter(dAddressMarginTop);
-				myFrame.RelativeHorizontal = RelativeHorizontal.Margin;
-				myFrame.RelativeVertical = RelativeVertical.Margin;
+				myFrame.RelativeHorizontal = RelativeHorizontal.Page;
+				myFrame.RelativeVertical = RelativeVertical.Page;
 				myFrame.Width = Unit.FromMillimeter(Globals.pageWidth - dAddressMarginLeft - dAddressMarginRight);
 				myFrame.Height = Unit.FromMillimeter(Globals.pageHeight - dAddressMarginTop - dFooterMargin);
 				myFrame.LineFormat.Width = "1pt";
